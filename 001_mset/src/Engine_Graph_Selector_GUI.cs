@@ -62,10 +62,12 @@ public class Engine_Graph_Selector_GUI : MonoBehaviour
 		Graph_List_Selection = Graph_List[0];
 		Graph_List_Transform_Scaled = new Rect(Graph_List_Transform.x * width, Graph_List_Transform.y * height, Graph_List_Transform.width * width, Graph_List_Transform.height * height);
 	
+		MainController.openSQLiteConnection();
 		MainController.Get_FULL_LOAD(Engine_List_Selection);
 		MainController.Get_TORQUE(Engine_List_Selection);
 		MainController.Get_PROPELLER_CURVE(Engine_List_Selection);
 		MainController.Get_POWER_GridLines(Engine_List_Selection);
+		MainController.closeSQLiteConnection();
 		
 		Consumption_Line.Reset();	
 		Consumption_Prop_Line.Reset();
@@ -98,6 +100,7 @@ public class Engine_Graph_Selector_GUI : MonoBehaviour
 				{
 					Engine_List_Selection = Engine_List[list];
 					Engine_List_Show_Droplist = false;
+					MainController.openSQLiteConnection();
 					
 					// Which set reloads depends on the graph type already picked.
 					if(Graph_List_Selection == Graph_List[0])
@@ -121,6 +124,7 @@ public class Engine_Graph_Selector_GUI : MonoBehaviour
 						MainController.Get_CONSUMPTION_PROPELLER_CURVE(Engine_List_Selection);
 						MainController.Get_CONSUMPTION_GridLines(Engine_List_Selection);
 					}
+					MainController.closeSQLiteConnection();
 				}
 			}
 			GUI.EndScrollView();
@@ -149,6 +153,7 @@ public class Engine_Graph_Selector_GUI : MonoBehaviour
 				{
 					Graph_List_Selection = Graph_List[list];
 					Graph_List_Show_Droplist = false;
+					MainController.openSQLiteConnection();
 					
 					// Reloads for the newly picked graph type with the current engine.
 					if(Graph_List_Selection == Graph_List[0])
@@ -172,6 +177,7 @@ public class Engine_Graph_Selector_GUI : MonoBehaviour
 						MainController.Get_CONSUMPTION_PROPELLER_CURVE(Engine_List_Selection);
 						MainController.Get_CONSUMPTION_GridLines(Engine_List_Selection);
 					}
+					MainController.closeSQLiteConnection();
 				}
 			}
 			GUI.EndScrollView();

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Qualcomm.Vuforia;
 using Mono.Data.SqliteClient;
 using MySql.Data.MySqlClient;
 using System.Security.Cryptography;
@@ -898,6 +897,7 @@ public partial class Main_Controller : MonoBehaviour {
 			print ("Login");
 
 			//query the database for the number of users with duplicate usernames
+			onlineConn = new MySqlConnection (Online_DB_Connection);
 			MySqlCommand cmd = new MySqlCommand ("SELECT * FROM man_table_users WHERE UserName = @UserName;", onlineConn);
 			cmd.Parameters.AddWithValue ("@UserName", DealerLoginUserName.Text_Field);
 			onlineConn.Open ();

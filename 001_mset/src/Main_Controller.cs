@@ -285,7 +285,8 @@ public partial class Main_Controller: MonoBehaviour{
 	//Database stuff
 	
 	//Online
-	private MySqlConnection onlineConn = new MySqlConnection("server = db.example; uid = DB_USER_PLACEHOLDER; pwd = DB_PASSWORD_PLACEHOLDER; database = app_database;");
+	public string Online_DB_Connection = "server = db.example; uid = DB_USER_PLACEHOLDER; pwd = DB_PASSWORD_PLACEHOLDER; database = app_database;";
+	private MySqlConnection onlineConn;
 	
 	//Local
 	public SqliteConnection localDB = new SqliteConnection();

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using UnityEngine.UI;
 
 /// <summary>
 /// Forwards touch begin, touch end and same-object release to every SendTo object by method name,
