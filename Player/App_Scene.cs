@@ -298,7 +298,7 @@ public class App_Scene
 	GameObject Back_Button(string name, Transform parent, float x, float y)
 	{
 		GameObject back = Node(name, parent, x, y);
-		back.AddComponent<TextMesh>().text = "< Back";
+		back.AddComponent<TextMesh>();
 		Button(back, null);
 		back.GetComponent<BoxCollider>().size = new Vector3(110, 30, 1);
 		return back;
@@ -667,6 +667,7 @@ public class App_Scene
 		{
 			float x = i % 2 == 0 ? -3 : 3, z = i < 2 ? -3 : 3;
 			groups[i] = new[] { Text("AR_Label_" + i, labels.transform, x / 3, 0.6f, sides[i] + ": " + parts[i]) };
+			groups[i][0].transform.localPosition = new Vector3(x / 3, 0.6f, z / 3);
 			GameObject volume = Node("POV_Volume_" + i, world.transform, x, 0, z);
 			volume.AddComponent<BoxCollider>().size = new Vector3(3, 4, 3);
 			volume.GetComponent<BoxCollider>().isTrigger = true;
@@ -721,7 +722,7 @@ public class App_Scene
 		c.Engine_Range_Model_Names = (string[])Engine_Models.Clone();
 		c.Max_Column_Width = new[] { 28, 56 };
 		c.DragSpeedMultiplier = new float[] { 1, 1 };
-		c.MaxScrollDownDistance = new float[] { 200, 300, 200, 600, 900, 300, 300, 700, 300, 100, 200, 200, 200, 400, 400, 400, 400, 400, 400 };
+		c.MaxScrollDownDistance = new float[] { 200, 300, 200, 600, 900, 300, 300, 700, 300, 100, 200, 200, 200, 200, 400, 400, 400, 400, 400 };
 		c.SpinningSpeed = 45;
 		c.AR_Instructions = "Tap Start AR and point the camera at the engine marker.\nWalk around the model to see its labels.";
 		c.Online_DB_Connection = "server=localhost; port=3306; uid=DB_USER_PLACEHOLDER; pwd=DB_PASSWORD_PLACEHOLDER; database=app_database; SslMode=None;";

@@ -122,10 +122,12 @@ public class Player_Host
 		return string.Join(" ", text.Split(new[] { ' ', '\n', '\r', '\t' }, StringSplitOptions.RemoveEmptyEntries));
 	}
 
+	/// <summary>The shown item with that text; IMGUI buttons first, as they are drawn on top.</summary>
 	public Shown Find(string text)
 	{
 		string wanted = Flat(text);
-		return Screen_Items().FirstOrDefault(s => s.Kind != "line" && string.Equals(Flat(s.Text), wanted, StringComparison.OrdinalIgnoreCase));
+		return Screen_Items().OrderBy(s => s.Kind == "gui button" ? 0 : 1)
+			.FirstOrDefault(s => s.Kind != "line" && string.Equals(Flat(s.Text), wanted, StringComparison.OrdinalIgnoreCase));
 	}
 
 	public bool Shows(string text)
@@ -217,6 +219,12 @@ public class Player_Host
 		{
 			if (s.Kind == "line") lines.Add("line        " + s.Text);
 			else lines.Add(string.Format(CultureInfo.InvariantCulture, "{0,-11} {1,4:0},{2,-4:0} {3}", s.Kind, s.X, s.Y, s.Text.Replace("\n", " / ")));
+		}
+		if (Scene.AR_Camera.gameObject.activeInHierarchy)
+		{
+			Animation animation = Scene.AR_Animation.GetComponent<Animation>();
+			lines.Add(string.Format(CultureInfo.InvariantCulture, "ar model    turned {0:0.#} degrees; {1}", Scene.AR_Animation.transform.localEulerAngles.y,
+				string.Join(", ", Scene.AR_Animation.anim.Select(a => string.Format(CultureInfo.InvariantCulture, "{0} {1:0.00}/{2:0.##} s at speed {3:0.#}", a.name, animation[a.name].time, a.length, animation[a.name].speed)))));
 		}
 		foreach (string url in Application.OpenedURLs) lines.Add("url opened  " + url);
 		Application.OpenedURLs.Clear();
