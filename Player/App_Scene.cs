@@ -567,16 +567,18 @@ public class App_Scene
 		Globe_Camera.targetTexture = new RenderTexture(512, 512, 16);
 		Zoom = cam.AddComponent<Camera_Zoom>();
 		Zoom.MainCamera = cam;
+		// A frame of zoom moves 4 units (ZoomSpeed 40 at the Player's 20 frames a second); the
+		// limits and presets lie whole steps from the start, so the preset zoom lands on them.
 		Zoom.startZoom = 300;
 		Zoom.targetZoom = new float[] { 300, 180, 420 };
-		Zoom.minZoom = new float[] { 150, 150, 150 };
-		Zoom.maxZoom = new float[] { 450, 450, 450 };
+		Zoom.minZoom = new float[] { 140, 140, 140 };
+		Zoom.maxZoom = new float[] { 460, 460, 460 };
 		Zoom.ZoomSpeed = 40;
 		Zoom.EnableZoomControl = true;
 		Orbit = centre.AddComponent<Orbit_Camera_Controller>();
 		Orbit.OrbitCentre = centre.transform;
 		Orbit.ZoomCam = Zoom;
-		Orbit.Zoom_Boundary = new Vector2(150, 450);
+		Orbit.Zoom_Boundary = new Vector2(140, 460);
 		Orbit.RotateSpeedMultiplier_Limits = new Vector2(1, 4);
 		Orbit.Spin = new Vector3(0, 5, 0);
 		Orbit.Vertical_Min_Angle = 300;
