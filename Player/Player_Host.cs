@@ -173,7 +173,10 @@ public class Player_Host
 		{
 			LineRenderer line = g.GetComponent<LineRenderer>();
 			if (line == null || line.positionCount == 0 || !Visible(Scene.GUI_Camera, g)) continue;
-			string points = string.Join(" ", Enumerable.Range(0, line.positionCount).Select(i => Point(line.GetPosition(i))));
+			// Local points are shown in the parent's space, where a graph's unit square lies.
+			Transform t = g.transform;
+			string points = string.Join(" ", Enumerable.Range(0, line.positionCount).Select(i => line.GetPosition(i))
+				.Select(p => Point(line.useWorldSpace ? p : t.localPosition + t.localRotation * Vector3.Scale(t.localScale, p))));
 			items.Add(new Shown { Kind = "line", Text = g.name + ": " + points });
 		}
 		items.AddRange(Markers());

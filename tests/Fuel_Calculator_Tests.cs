@@ -79,9 +79,13 @@ public class Fuel_Calculator_Tests
 		Main_Controller c = host.Scene.Controller;
 		Pick(host, "Boat", "Predator", "68", "Engine", "V8-1200", "RPM", "1900", "Speed", "24");
 
-		Pick(host, "RPM", "< Back");
-		Assert.Equal(13, c.menu_number);
-		Assert.Equal("1900", c.Fuel_Calc_RPM_Selection);
+		foreach (string row in new[] { "Boat", "Engine", "RPM", "Speed" })
+		{
+			Pick(host, row, "< Back");
+			Assert.Equal(13, c.menu_number);
+			Assert.Equal("Predator 68 V8-1200 1900 24", string.Join(" ", c.Fuel_Calc_Boat_Model_Selection, c.Fuel_Calc_Boat_Range_Selection,
+				c.Fuel_Calc_Engine_Model_Selection, c.Fuel_Calc_RPM_Selection, c.Fuel_Calc_Speed_Selection));
+		}
 		Pick(host, "Speed", "Clear Selection");
 		Assert.Equal(string.Empty, c.Fuel_Calc_Speed_Selection);
 		Pick(host, "RPM", "Clear Selection");

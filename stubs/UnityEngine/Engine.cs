@@ -35,8 +35,6 @@ namespace UnityEngine
 			GUI.Reset();
 			LayerMask.Reset();
 			Physics.Reset();
-			TouchScreenKeyboard.Reset();
-			Random.InitState(0);
 		}
 
 		// An asset (like a prefab): never in the scene, no lifecycle, not found, not raycast.
@@ -150,7 +148,7 @@ namespace UnityEngine
 			return null;
 		}
 
-		// Calls a parameterless method by name (used for Awake and Invoke).
+		// Calls a parameterless method by name (used for Awake).
 		internal static void CallLifecycle(MonoBehaviour mb, string name)
 		{
 			var m = Lifecycle(mb.GetType(), name);

@@ -25,10 +25,6 @@ namespace UnityEngine
 
 		// Host side: everything drawn in the last OnGUI pass (cleared by Engine.Step).
 		public static List<GUIRecord> Drawn = new List<GUIRecord>();
-		public static Color color { get; set; } = Color.white;
-		public static Color backgroundColor { get; set; } = Color.white;
-		public static bool enabled { get; set; } = true;
-		public static int depth { get; set; }
 
 		// One level of nesting: where GUI.* rects are placed, what is visible, and the layout cursor.
 		internal sealed class Frame
@@ -43,9 +39,6 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			Drawn.Clear();
-			color = backgroundColor = Color.white;
-			enabled = true;
-			depth = 0;
 			BeginPass();
 		}
 
@@ -70,7 +63,7 @@ namespace UnityEngine
 			Rect vis = Intersect(screen, Top.clip);
 			if (vis.width <= 0 || vis.height <= 0) return false;
 			Drawn.Add(new GUIRecord { Kind = kind, Text = text ?? "", Rect = screen });
-			if (kind != "Button" || !enabled || !Input.GetMouseButtonUp(0)) return false;
+			if (kind != "Button" || !Input.GetMouseButtonUp(0)) return false;
 			Vector3 m = Input.mousePosition;
 			return vis.Contains(new Vector2(m.x, Screen.height - m.y));
 		}
@@ -78,7 +71,6 @@ namespace UnityEngine
 		static Rect ToScreen(Rect r) => new Rect(r.x + Top.offset.x, r.y + Top.offset.y, r.width, r.height);
 
 		public static void Label(Rect position, string text) => Emit("Label", ToScreen(position), text);
-		public static void Box(Rect position, string text) => Emit("Box", ToScreen(position), text);
 		public static bool Button(Rect position, string text) => Emit("Button", ToScreen(position), text);
 
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect) => BeginScrollView(position, scrollPosition, viewRect, false, false);
@@ -98,7 +90,6 @@ namespace UnityEngine
 			return scrollPosition;
 		}
 		public static void EndScrollView() => Pop();
-		public static void EndScrollView(bool handleScrollWheel) => Pop();
 
 		public static void BeginGroup(Rect position)
 		{
@@ -112,8 +103,6 @@ namespace UnityEngine
 	{
 		public static GUILayoutOption Width(float width) => new GUILayoutOption("w", width);
 		public static GUILayoutOption Height(float height) => new GUILayoutOption("h", height);
-		public static GUILayoutOption ExpandWidth(bool expand) => new GUILayoutOption("ew", expand ? 1 : 0);
-		public static GUILayoutOption ExpandHeight(bool expand) => new GUILayoutOption("eh", expand ? 1 : 0);
 
 		static float? Opt(GUILayoutOption[] options, string kind)
 		{
@@ -153,8 +142,6 @@ namespace UnityEngine
 		public static void EndScrollView() => GUI.Pop();
 
 		public static void Label(string text, params GUILayoutOption[] options) => GUI.Emit("Label", Next(options, GUI.LineHeight), text);
-		public static void Box(string text, params GUILayoutOption[] options) => GUI.Emit("Box", Next(options, GUI.LineHeight), text);
 		public static bool Button(string text, params GUILayoutOption[] options) => GUI.Emit("Button", Next(options, GUI.LineHeight), text);
-		public static void Space(float pixels) => GUI.Top.cursor += pixels;
 	}
 }

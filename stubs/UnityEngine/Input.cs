@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): Input, Touch, KeyCode, Time, Screen, Application (with screenshots), Debug and their enums.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -10,7 +9,6 @@ namespace UnityEngine
 {
 	public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
 	public enum DeviceOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, FaceUp = 5, FaceDown = 6 }
-	public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5 }
 	public enum RuntimePlatform
 	{
 		OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, OSXWebPlayer = 3, OSXDashboardPlayer = 4, WindowsWebPlayer = 5,
@@ -38,11 +36,8 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
 		public Vector2 deltaPosition { get; set; }
-		public float deltaTime { get; set; }
-		public int tapCount { get; set; }
 		public TouchPhase phase { get; set; }
 	}
 
@@ -61,7 +56,6 @@ namespace UnityEngine
 		// Host side: state for the next Step (edges are computed at the start of Step).
 		public static void SetMouseButton(int button, bool held) { if (button >= 0 && button < Buttons) hostMouse[button] = held; }
 		public static void SetKey(KeyCode key, bool held) { if (held) hostKeys.Add(key); else hostKeys.Remove(key); }
-		public static void SetTouches(params Touch[] touches) { touchList = touches ?? new Touch[0]; }
 
 		internal static void Reset()
 		{
@@ -106,8 +100,6 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key) => Is(curKeys, curMouse, key);
 		public static bool GetKeyDown(KeyCode key) => Is(downKeys, downMouse, key);
 		public static bool GetKeyUp(KeyCode key) => Is(upKeys, upMouse, key);
-		public static bool anyKey => curKeys.Count > 0 || curMouse.Any(b => b);
-		public static bool anyKeyDown => downKeys.Count > 0 || downMouse.Any(b => b);
 
 		public static float GetAxis(string axisName)
 		{
@@ -120,37 +112,26 @@ namespace UnityEngine
 				default: return 0;
 			}
 		}
-		public static float GetAxisRaw(string axisName) => GetAxis(axisName);
 
 		public static int touchCount => touchList.Length;
 		public static Touch GetTouch(int index) => touchList[index];
-		public static Touch[] touches => (Touch[])touchList.Clone();
 	}
 
 	public static class Time
 	{
 		internal static double timeD;
-		static Stopwatch clock = Stopwatch.StartNew();
 		public static float deltaTime { get; private set; }
-		public static float unscaledDeltaTime { get; private set; }
-		public static float time => (float)timeD;
-		public static float timeSinceLevelLoad => (float)timeD;
 		public static int frameCount { get; private set; }
-		public static float timeScale { get; set; } = 1f;
-		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float realtimeSinceStartup => (float)clock.Elapsed.TotalSeconds;
 
 		internal static void Advance(float dt)
 		{
-			unscaledDeltaTime = dt;
-			deltaTime = dt * timeScale;
+			deltaTime = dt;
 			timeD += deltaTime;
 			frameCount++;
 		}
 		internal static void Reset()
 		{
-			timeD = 0; deltaTime = unscaledDeltaTime = 0; frameCount = 0; timeScale = 1; fixedDeltaTime = 0.02f;
-			clock = Stopwatch.StartNew();
+			timeD = 0; deltaTime = 0; frameCount = 0;
 		}
 	}
 
@@ -158,10 +139,7 @@ namespace UnityEngine
 	{
 		public static int width { get; set; } = 480;
 		public static int height { get; set; } = 800;
-		public static float dpi { get; set; } = 96;
-		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
-		public static bool fullScreen { get; set; }
-		internal static void Reset() { width = 480; height = 800; dpi = 96; orientation = ScreenOrientation.Portrait; fullScreen = false; }
+		internal static void Reset() { width = 480; height = 800; }
 	}
 
 	public static class Application
@@ -183,10 +161,6 @@ namespace UnityEngine
 			set => _persistent = value;
 		}
 		public static string streamingAssetsPath => dataPath + "/StreamingAssets";
-		public static bool isEditor => platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.LinuxEditor;
-		public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
-		public static bool isPlaying => true;
-		public static int targetFrameRate { get; set; } = -1;
 
 		// Host side: what the scripts asked for.
 		public static List<string> OpenedURLs = new List<string>();
@@ -196,7 +170,6 @@ namespace UnityEngine
 		{
 			platform = RuntimePlatform.WindowsEditor;
 			_dataPath = _persistent = null;
-			targetFrameRate = -1;
 			OpenedURLs.Clear();
 			CapturedScreenshots.Clear();
 		}
@@ -207,7 +180,6 @@ namespace UnityEngine
 			Debug.Log("OpenURL: " + url);
 		}
 
-		public static void CaptureScreenshot(string filename) => CaptureScreenshot(filename, 1);
 		public static void CaptureScreenshot(string filename, int superSize)
 		{
 			if (superSize < 1) superSize = 1;
@@ -277,21 +249,13 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static bool isDebugBuild => true;
 		static string Str(object m) => m == null ? "Null" : m.ToString();
 		public static void Log(object message) => Console.Error.WriteLine("[log] " + Str(message));
-		public static void Log(object message, Object context) => Log(message);
-		public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
-		public static void LogWarning(object message) => Console.Error.WriteLine("[warning] " + Str(message));
-		public static void LogWarning(object message, Object context) => LogWarning(message);
 		public static void LogError(object message) => Console.Error.WriteLine("[error] " + Str(message));
-		public static void LogError(object message, Object context) => LogError(message);
-		public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
 		public static void LogException(Exception e)
 		{
 			string frame = (e.StackTrace ?? "").Split('\n').Select(s => s.Trim()).FirstOrDefault(s => s.Length > 0);
 			Console.Error.WriteLine("[exception] " + e.GetType().FullName + ": " + e.Message + (frame != null ? " (" + frame + ")" : ""));
 		}
-		public static void LogException(Exception e, Object context) => LogException(e);
 	}
 }

@@ -27,23 +27,12 @@ namespace UnityEngine
 			return ReferenceEquals(a, b);
 		}
 		public static bool operator !=(Object a, Object b) => !(a == b);
-		public static implicit operator bool(Object o) => !(o is null) && !o.destroyed;
 		public override bool Equals(object o) => ReferenceEquals(this, o) || (o is null && destroyed);
 		public override int GetHashCode() => _id;
 		public override string ToString() => name + " (" + GetType().FullName + ")";
 
 		// ---- Instantiate ----
-		public static Object Instantiate(Object original) => Clone(original, null, null);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, position, rotation);
-		public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, null);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, position, rotation);
-		public static T Instantiate<T>(T original, Transform parent) where T : Object
-		{
-			T c = (T)Clone(original, null, null);
-			Transform t = c is GameObject g ? g.transform : c is Component k ? k.transform : null;
-			if (t is not null) t.SetParent(parent, false);
-			return c;
-		}
 
 		static Object Clone(Object original, Vector3? pos, Quaternion? rot)
 		{
@@ -128,15 +117,9 @@ namespace UnityEngine
 
 		// ---- Destroy ----
 		public static void Destroy(Object obj) => Engine.MarkDestroy(obj, 0);
-		public static void Destroy(Object obj, float t) => Engine.MarkDestroy(obj, t);
-		public static void DestroyImmediate(Object obj) => Engine.DestroyNow(obj);
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => Engine.DestroyNow(obj);
-		public static void DontDestroyOnLoad(Object target) { }
 
 		// ---- Find ----
 		public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
-		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
-		public static Object FindObjectOfType(Type type) => FindObjectsOfType(type).FirstOrDefault();
 		public static Object[] FindObjectsOfType(Type type)
 		{
 			var res = new List<Object>();
@@ -158,7 +141,6 @@ namespace UnityEngine
 		internal bool isPrefabRoot;
 		readonly Transform _transform;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] components)
 		{
 			this.name = name;
@@ -169,10 +151,8 @@ namespace UnityEngine
 		}
 
 		public Transform transform => _transform;
-		public GameObject gameObject => this;
 		public string tag { get; set; } = "Untagged";
 		public int layer { get; set; }
-		public bool CompareTag(string t) => tag == t;
 		public bool activeSelf => activeSelf_;
 		public bool activeInHierarchy => activeSelf_ && (_transform.parent_ is null || _transform.parent_.gameObject.activeInHierarchy);
 		public void SetActive(bool value)
@@ -199,11 +179,7 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() { foreach (var c in components) if (c is T t && !c.destroyed) return t; return default; }
-		public Component GetComponent(Type type) { foreach (var c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c; return null; }
 		public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
-		public T GetComponentInChildren<T>() => GetComponentsInChildren<T>(false).FirstOrDefault();
-		public T GetComponentInChildren<T>(bool includeInactive) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
-		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
 			var res = new List<T>();
@@ -216,37 +192,12 @@ namespace UnityEngine
 			res.AddRange(t.gameObject.GetComponents<T>());
 			foreach (var c in t.children) Collect(c, inactive, res);
 		}
-		public T GetComponentInParent<T>() { for (var t = _transform; t is not null; t = t.parent_) { var c = t.gameObject.GetComponent<T>(); if (c != null) return c; } return default; }
 
 		public void SendMessage(string methodName) => Engine.Send(this, methodName, null, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string methodName, object value) => Engine.Send(this, methodName, value, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string methodName, SendMessageOptions options) => Engine.Send(this, methodName, null, options);
-		public void SendMessage(string methodName, object value, SendMessageOptions options) => Engine.Send(this, methodName, value, options);
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			foreach (var t in GetComponentsInChildren<Transform>()) Engine.Send(t.gameObject, methodName, value, SendMessageOptions.DontRequireReceiver);
-		}
 
-		public static GameObject Find(string name)
-		{
-			if (name != null && name.Contains('/'))
-			{
-				string path = name.TrimStart('/');
-				int i = path.IndexOf('/');
-				string head = i < 0 ? path : path.Substring(0, i);
-				foreach (var g in Engine.Scene())
-					if (g.transform.parent_ is null && g.name == head && g.activeInHierarchy)
-					{
-						if (i < 0) return g;
-						var t = g.transform.Find(path.Substring(i + 1));
-						if (t is not null && t.gameObject.activeInHierarchy) return t.gameObject;
-					}
-				return null;
-			}
-			return Engine.Scene().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-		}
 		public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
-		public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
 		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Scene().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 	}
 
@@ -255,36 +206,22 @@ namespace UnityEngine
 		internal GameObject go;
 		public GameObject gameObject => go;
 		public Transform transform => go?.transform;
-		public string tag { get => go.tag; set => go.tag = value; }
-		public bool CompareTag(string t) => go.tag == t;
 		internal override string GetName() => go is null ? base.GetName() : go.name;
 		internal override void SetName(string v) { if (go is null) base.SetName(v); else go.name = v; }
 		internal virtual void OnCloned() { }
 
 		public T GetComponent<T>() => go.GetComponent<T>();
-		public Component GetComponent(Type type) => go.GetComponent(type);
-		public T[] GetComponents<T>() => go.GetComponents<T>();
-		public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
-		public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
-		public void SendMessage(string methodName) => go.SendMessage(methodName);
-		public void SendMessage(string methodName, object value) => go.SendMessage(methodName, value);
-		public void SendMessage(string methodName, SendMessageOptions options) => go.SendMessage(methodName, options);
-		public void SendMessage(string methodName, object value, SendMessageOptions options) => go.SendMessage(methodName, value, options);
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.BroadcastMessage(methodName, value, options);
 	}
 
 	public class Behaviour : Component
 	{
 		internal bool awakened, started;
 		public bool enabled { get; set; } = true;
-		public bool isActiveAndEnabled => enabled && go != null && go.activeInHierarchy;
 		internal virtual void EngineAwake() { }
 	}
 
 	public class MonoBehaviour : Behaviour
 	{
-		public bool useGUILayout = true;
 		public static void print(object message) => Debug.Log(message);
 
 		internal override void EngineAwake() => Engine.CallLifecycle(this, "Awake");
@@ -301,7 +238,6 @@ namespace UnityEngine
 			catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException ?? ex); return null; }
 			return StartRoutine(e, methodName);
 		}
-		public Coroutine StartCoroutine(IEnumerator routine) => StartRoutine(routine, null);
 		Coroutine StartRoutine(IEnumerator routine, string name)
 		{
 			if (routine == null) return null;
@@ -313,19 +249,6 @@ namespace UnityEngine
 			return Engine.StartRoutine(this, routine, name);
 		}
 		public void StopCoroutine(string methodName) => Engine.StopRoutines(this, c => c.name == methodName);
-		public void StopCoroutine(IEnumerator routine) => Engine.StopRoutines(this, c => c.routine == routine);
-		public void StopCoroutine(Coroutine routine) => Engine.StopRoutines(this, c => c == routine);
-		public void StopAllCoroutines() => Engine.StopRoutines(this, c => true);
-
-		public void Invoke(string methodName, float time) => StartRoutine(InvokeLater(methodName, time), "Invoke:" + methodName);
-		IEnumerator InvokeLater(string methodName, float time)
-		{
-			yield return new WaitForSeconds(time);
-			Engine.CallLifecycle(this, methodName);
-		}
-		public void CancelInvoke() => Engine.StopRoutines(this, c => c.name != null && c.name.StartsWith("Invoke:"));
-		public void CancelInvoke(string methodName) => StopCoroutine("Invoke:" + methodName);
-		public bool IsInvoking(string methodName) => Engine.coroutines.Any(c => c.owner == this && !c.done && c.name == "Invoke:" + methodName);
 	}
 
 	public class YieldInstruction { }
@@ -344,11 +267,10 @@ namespace UnityEngine
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
 
 	public enum Space { World = 0, Self = 1 }
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Vector3 lp;
 		internal Quaternion lr = Quaternion.identity;
@@ -359,7 +281,6 @@ namespace UnityEngine
 		internal Transform() { }
 
 		public Transform parent { get => parent_; set => SetParent(value, true); }
-		public void SetParent(Transform p) => SetParent(p, true);
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			if (ReferenceEquals(p, parent_)) return;
@@ -414,65 +335,20 @@ namespace UnityEngine
 			Vector3 v = parent_ is null ? p : parent_.InverseTransformPoint(p);
 			return Unscale(Quaternion.Inverse(lr) * (v - lp), ls);
 		}
-		public Vector3 TransformVector(Vector3 d)
-		{
-			Vector3 v = lr * Vector3.Scale(ls, d);
-			return parent_ is null ? v : parent_.TransformVector(v);
-		}
 		public Vector3 InverseTransformVector(Vector3 d)
 		{
 			Vector3 v = parent_ is null ? d : parent_.InverseTransformVector(d);
 			return Unscale(Quaternion.Inverse(lr) * v, ls);
 		}
-		public Vector3 TransformDirection(Vector3 d) => rotation * d;
-		public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
 		public void Rotate(Vector3 eulers) => Rotate(eulers, Space.Self);
-		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z), Space.Self);
-		public void Rotate(float x, float y, float z, Space relativeTo) => Rotate(new Vector3(x, y, z), relativeTo);
 		public void Rotate(Vector3 eulers, Space relativeTo)
 		{
 			if (relativeTo == Space.Self) lr = lr * Quaternion.Euler(eulers);
 			else rotation = Quaternion.Euler(eulers) * rotation;
 		}
-		public void Rotate(Vector3 axis, float angle, Space relativeTo = Space.Self)
-		{
-			if (relativeTo == Space.Self) lr = lr * Quaternion.AngleAxis(angle, axis);
-			else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-		}
-		public void Translate(Vector3 t, Space relativeTo = Space.Self) => position += relativeTo == Space.Self ? TransformDirection(t) : t;
-		public void Translate(float x, float y, float z, Space relativeTo = Space.Self) => Translate(new Vector3(x, y, z), relativeTo);
-		public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
-		public void LookAt(Vector3 target) => LookAt(target, Vector3.up);
-		public void LookAt(Vector3 target, Vector3 worldUp) => rotation = Quaternion.LookRotation(target - position, worldUp);
 
-		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
-		public Transform root { get { var t = this; while (t.parent_ is not null) t = t.parent_; return t; } }
 		public bool IsChildOf(Transform p) { for (var t = this; t is not null; t = t.parent_) if (ReferenceEquals(t, p)) return true; return false; }
-		public int GetSiblingIndex() => parent_ is null ? 0 : parent_.children.IndexOf(this);
-		public void DetachChildren() { foreach (var c in children.ToArray()) c.SetParent(null, true); }
-		public Transform Find(string n)
-		{
-			Transform cur = this;
-			foreach (var part in n.Split('/'))
-			{
-				cur = cur.children.FirstOrDefault(c => c.name == part);
-				if (cur is null) return null;
-			}
-			return cur;
-		}
-		public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 	}
-
-	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } public RequireComponent(Type a, Type b) { } }
-	[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
-	[AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
-	[AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int min, int max) { } }
 }

@@ -5,19 +5,10 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public class Rigidbody : Component
-	{
-		public bool isKinematic { get; set; }
-		public bool useGravity { get; set; } = true;
-		public float mass { get; set; } = 1;
-		public Vector3 velocity { get; set; }
-	}
-
 	public class Collider : Component
 	{
 		public bool enabled { get; set; } = true;
 		public bool isTrigger { get; set; }
-		public Rigidbody attachedRigidbody => gameObject.GetComponent<Rigidbody>();
 		public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
 		// Local-space ray test: returns the parameter t and the hit's texture coordinate.
 		internal virtual bool LocalRaycast(Vector3 o, Vector3 d, out float t, out Vector2 uv) { t = 0; uv = Vector2.zero; return false; }
@@ -79,7 +70,6 @@ namespace UnityEngine
 	{
 		public const int IgnoreRaycastLayer = 1 << 2;
 		public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-		public const int AllLayers = -1;
 
 		static HashSet<(Collider, Collider)> previous = new HashSet<(Collider, Collider)>();
 		internal static void Reset() => previous = new HashSet<(Collider, Collider)>();
@@ -97,7 +87,7 @@ namespace UnityEngine
 				var tr = c.transform;
 				Vector3 lo = tr.InverseTransformPoint(ray.origin), ld = tr.InverseTransformVector(wd);
 				if (!c.LocalRaycast(lo, ld, out float t, out Vector2 uv) || t > maxDistance) continue;
-				hits.Add(new RaycastHit { collider = c, distance = t, point = ray.origin + wd * t, textureCoord = uv });
+				hits.Add(new RaycastHit { collider = c, distance = t, textureCoord = uv });
 			}
 			return hits.OrderBy(h => h.distance).ToArray();
 		}
@@ -108,11 +98,6 @@ namespace UnityEngine
 			hitInfo = all.Length > 0 ? all[0] : default;
 			return all.Length > 0;
 		}
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-			=> Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
-		public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) => Raycast(ray, out _, maxDistance, layerMask);
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-			=> Raycast(new Ray(origin, direction), out _, maxDistance, layerMask);
 
 		// Called by Engine.Step: compares overlapping pairs (at least one trigger) with the previous step.
 		internal static void StepTriggers()
