@@ -106,6 +106,11 @@ public class Dealer_Tests
 		Assert.True(host.Shows("88"));
 		Assert.NotEmpty(c.Available_Engines);
 		Assert.All(c.Available_Engines, e => Assert.Contains(e, App_Scene.Engine_Models));
+		Test_App.Tap(host, "< Back");
+		Test_App.Tap(host, "< Back");
+		Assert.Equal(10, c.menu_number);
+		Test_App.Tap(host, "Yacht");
+		Test_App.Tap(host, "88");
 		Test_App.Tap(host, c.Available_Engines[0]);
 		Assert.Equal(2, c.menu_number);
 		Assert.Equal(c.Available_Engines[0], App_Scene.Engine_Models[c.Selected_Engine_Model]);

@@ -55,8 +55,9 @@ public class Menu_Tests
 		Test_App.Tap_Engine_Range(host);
 		Assert.Equal(1, c.menu_number);
 
-		host.Drag(270, 600, 0, -120);
+		host.Drag(120, 289, 0, 20);
 		Assert.Equal(1, c.menu_number);
+		host.Drag(270, 600, 0, -120);
 		Assert.Equal(120, c.ScrollingObjects[0].transform.localPosition.y, 0);
 		Assert.Equal(120, c.ScrollingObjects[14].transform.localPosition.y, 0);
 		host.Drag(270, 600, 0, -400);
