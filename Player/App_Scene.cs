@@ -251,8 +251,9 @@ public class App_Scene
 		GameObject menu = Node("Side_Menu_Button", null, -225, 455);
 		menu.transform.localScale = new Vector3(90, 40, 1);
 		menu.AddComponent<TextMesh>().text = "Menu";
-		Button(menu, null).Enable_Touch_Same = true;
-		menu.GetComponent<Touch_Up_Down_Send_Command>().Touch_Same_FunctionName = "Toggle_Side_Menu";
+		Touch_Up_Down_Send_Command toggle = Button(menu, null);
+		toggle.Enable_Touch_Same = true;
+		toggle.Touch_Same_FunctionName = "Toggle_Side_Menu";
 		GameObject title = Node("Top_Bar_Title", null, -59, 455);
 		title.transform.localScale = new Vector3(220, 40, 1);
 		title.AddComponent<TextMesh>().text = "Marine Engine Guide";
@@ -360,8 +361,11 @@ public class App_Scene
 				// The boat row's command is set by UpdateMenu (14 or 15 by dealer); the others are
 				// left to the scene.
 				Touch_Up_Down_Send_Command touch = Button(row[i, side], null);
-				if (i > 0) Send_Integer(touch, menus[i]).Enable_Touch_Same = true;
-				if (i > 0) touch.Touch_Same_FunctionName = "ChangeMenu";
+				if (i > 0)
+				{
+					Send_Integer(touch, menus[i]).Enable_Touch_Same = true;
+					touch.Touch_Same_FunctionName = "ChangeMenu";
+				}
 				Text("Fuel_Calc_Caption" + suffix, parent, x - width / 2 + 100, y + 16, captions[i], TextAnchor.MiddleLeft);
 				text[i, side] = Text("Fuel_Calc_Selection" + suffix, parent, x - width / 2 + 100, y - 2, "", TextAnchor.MiddleLeft);
 				available[i, side] = Text("Fuel_Calc_Available" + suffix, parent, x - width / 2 + 100, y - 20, "", TextAnchor.MiddleLeft);
@@ -615,7 +619,6 @@ public class App_Scene
 		for (int i = 0; i < labels.Length; i++)
 		{
 			Touch_Up_Down_Send_Command touch = Labelled_Button(labels[i], controls.transform, 240, 250 - 42 * i, 56, 36, i < 4 ? cam : centre, null);
-			touch.Enable_Touch_Same = false;
 			if (i < 2) Begin_End(touch, i == 0 ? "ZoomIn" : "ZoomOut", "StopZoom");
 			else if (i < 4) Send_Integer(touch, i - 1).Touch_Same_FunctionName = "SetZoomMode";
 			else if (i < 8) Begin_End(touch, "Rotate" + labels[i], "Release");

@@ -9,7 +9,7 @@ public class Dealer_Tests
 	static Player_Host Logged_In(string dealer)
 	{
 		Player_Host host = Test_App.Start();
-		Test_App.Login(host, dealer, dealer == "Gardeno" ? "harbour-2024" : "flybridge-2024");
+		Test_App.Login(host, dealer, Test_App.Password(dealer));
 		Assert.Equal(dealer, host.Scene.Controller.DealerLoggedIn);
 		return host;
 	}

@@ -6,7 +6,7 @@ public class Fuel_Calculator_Tests
 	static Player_Host Open(string dealer)
 	{
 		Player_Host host = Test_App.Start();
-		Test_App.Login(host, dealer, dealer == "Gardeno" ? "harbour-2024" : "flybridge-2024");
+		Test_App.Login(host, dealer, Test_App.Password(dealer));
 		Test_App.Tap(host, "Fuel Calculator");
 		Assert.Equal(13, host.Scene.Controller.menu_number);
 		return host;

@@ -39,6 +39,12 @@ static class Test_App
 		Tap(host, Text(c.Buttons_Square_Icon_Text[c.DealerLoggedIn == string.Empty ? 2 : 3]));
 	}
 
+	/// <summary>The test accounts' passwords, as the README gives them.</summary>
+	public static string Password(string dealer)
+	{
+		return dealer == "Gardeno" ? "harbour-2024" : "flybridge-2024";
+	}
+
 	public static void Login(Player_Host host, string user, string password)
 	{
 		if (host.Scene.Controller.menu_number != 9) Tap(host, "Dealer Login");
