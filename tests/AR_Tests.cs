@@ -47,6 +47,11 @@ public class AR_Tests
 		Assert.True(host.Shows("B - Length: 1,980 mm"));
 		Test_App.Tap(host, "Dimensions");
 		Assert.DoesNotContain(c.AR_Dimensions, d => d.activeSelf);
+
+		Test_App.Tap(host, "Menu");
+		Test_App.Tap(host, "Augmented Reality Engine");
+		Assert.False(c.EnableAR);
+		Assert.True(c.TextFields[0].activeSelf);
 	}
 
 	[Fact]

@@ -87,6 +87,15 @@ public class Dealer_Tests
 		Assert.Equal(string.Empty, host.Scene.Controller.DealerLoggedIn);
 		Assert.True(host.Shows("Dealer Login"));
 		Assert.False(host.Shows("Fuel Calculator"));
+
+		Test_App.Tap(host, "Dealer Login");
+		Test_App.Tap(host, "Tap to enter username");
+		Test_App.Tap(host, "Menu");
+		Test_App.Tap(host, "Support Network");
+		Test_App.Tap(host, "Menu");
+		Test_App.Tap(host, "< Back");
+		Test_App.Login(host, "Princess", Test_App.Password("Princess"));
+		Assert.Equal("Princess", host.Scene.Controller.DealerLoggedIn);
 	}
 
 	[Fact]
@@ -121,10 +130,14 @@ public class Dealer_Tests
 	{
 		Player_Host host = Logged_In("Princess");
 		Main_Controller c = host.Scene.Controller;
+		Test_App.Tap(host, "Fuel Calculator");
+		Test_App.Tap(host, "Engine");
+		Test_App.Tap(host, "Menu");
 		Test_App.Tap(host, "Dealer Catalogue");
+		Test_App.Tap(host, "Menu");
 		Assert.Equal(11, c.menu_number);
 		Assert.Equal(new[] { "P52", "P56", "P68" }, c.Princess_Range_Names);
-		Test_App.Tap(host, "P68");
+		Test_App.Tap(host, "P56");
 		Assert.Equal(12, c.menu_number);
 		Assert.NotEmpty(c.Available_Engines);
 		Test_App.Tap(host, "< Back");

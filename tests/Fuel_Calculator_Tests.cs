@@ -65,9 +65,11 @@ public class Fuel_Calculator_Tests
 	public void The_second_dealer_picks_a_range_straight_away()
 	{
 		Player_Host host = Open("Princess");
-		Pick(host, "Boat");
+		Pick(host, "Engine", "V8-1200", "Boat");
 		Assert.Equal(15, host.Scene.Controller.menu_number);
-		Pick(host, "P56", "Engine", "V8-1200", "RPM", "1900");
+		Pick(host, "< Back");
+		Assert.Equal("V8-1200", host.Scene.Controller.Fuel_Calc_Engine_Model_Selection);
+		Pick(host, "Boat", "P56", "RPM", "1900");
 		Assert.True(host.Shows("Fuel Consumption: 190 l/h"));
 		Assert.True(host.Shows("Range: 360 miles"));
 	}

@@ -36,13 +36,11 @@ public class Globe_Tests
 	{
 		Player_Host host = Open_Globe();
 		Transform centre = host.Scene.Orbit.OrbitCentre;
-		host.Drag(270, 360, 200, 0);
-		float turned = centre.localEulerAngles.y;
-		Assert.NotEqual(0, turned, 1);
-		Assert.True(host.Scene.Orbit.Freeze);
-
 		host.Drag(270, 800, 200, 0);
-		Assert.Equal(turned, centre.localEulerAngles.y, 3);
+		Assert.Equal(0, centre.localEulerAngles.y, 3);
+		host.Drag(270, 360, 200, 0);
+		Assert.NotEqual(0, centre.localEulerAngles.y, 1);
+		Assert.True(host.Scene.Orbit.Freeze);
 	}
 
 	[Fact]

@@ -20,7 +20,7 @@ public class Helper_Tests
 
 		log.AddMessage("one");
 		log.AddMessage("two");
-		Assert.Equal("one", log.messages[0]);
+		Assert.Matches(new Regex(@"^\d{4}-\d{1,2}-\d{1,2}_\d{1,2}:\d{1,2}:\d{1,2}s \| one$"), log.messages[0]);
 		host.Frames(1);
 		Test_App.Tap(host, "clear");
 		Assert.Empty(log.messages);
@@ -43,7 +43,7 @@ public class Helper_Tests
 		host.Type("Gardenoo\b");
 		Assert.Equal("Gardeno", user.Text_Field);
 		host.Type(new string('x', 30));
-		Assert.Equal(user.word_limit + 1, user.Text_Field.Length);
+		Assert.Equal(user.word_limit, user.Text_Field.Length);
 		user.Reset();
 		user.Textfield_Status(true);
 		user.OnlyNumbers = true;

@@ -130,10 +130,9 @@ public class Editable3DText : MonoBehaviour {
 	    			}
 	    			else
 	    			{
-	        			// The check runs before appending, so the field can reach word_limit + 1
-	        			// characters: with a limit of 4, "1234" passes and becomes 5 characters
-	        			// long.
-	        			if(Text_Field.Length <= word_limit)
+	        			// The check runs before appending, so the field stops at word_limit
+	        			// characters.
+	        			if(Text_Field.Length < word_limit)
 						{
 							if(OnlyNumbers)
 							{

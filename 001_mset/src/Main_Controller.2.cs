@@ -1730,6 +1730,7 @@ public partial class Main_Controller : MonoBehaviour {
 				Buttons_Rect_Icon_Text[Active_Buttons].SetActive(true);
 				Button_function[Active_Buttons].Enable_Touch_Same = true;
 				Button_function[Active_Buttons].Send_Touch_Same_Integer = true;
+				Button_function[Active_Buttons].Send_Touch_Same_String = false;
 				Button_function[Active_Buttons].Touch_Same_FunctionName = "SelectVesselRange";
 				Button_function[Active_Buttons].Touch_Same_Integer = count;
 				

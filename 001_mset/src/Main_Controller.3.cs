@@ -30,16 +30,18 @@ public partial class Main_Controller : MonoBehaviour {
 			}
 
 			//check if the fuel calc reset package data option is being called from the fuel calc selection menu
-			if (num == 13 && menu_number != 14 && menu_number != 16 && menu_number != 17 && menu_number != 18) {
-				// Reached only when entering 13 from a menu other than 14, 16, 17 or 18. Returning
-				// from those sub-selection menus keeps the choices made there. Entering 13 from 15
-				// clears them all.
+			if (num == 13 && menu_number != 14 && menu_number != 15 && menu_number != 16 && menu_number != 17 && menu_number != 18) {
+				// Reached only when entering 13 from a menu other than 14 to 18. Returning
+				// from those sub-selection menus keeps the choices made there.
 				Fuel_Calc_Boat_Model_Selection = string.Empty;
 				Fuel_Calc_Boat_Range_Selection = string.Empty;
 				Fuel_Calc_Engine_Model_Selection = string.Empty;
 				Fuel_Calc_RPM_Selection = string.Empty;
 				Fuel_Calc_Speed_Selection = string.Empty;
 			} 
+
+			// Every menu change leaves AR mode; EnableARMode turns it back on.
+			EnableAR = false;
 
 			menu_number = num;
 			UpdateMenu ();
@@ -64,9 +66,6 @@ public partial class Main_Controller : MonoBehaviour {
 				Setup3DEarth (true);
 			}
 
-			// Every menu change leaves AR mode; EnableARMode turns it back on.
-			EnableAR = false;
-
 			LastScrollingObjectPosition = Vector3.zero;
 
 			//hard reset some variables
@@ -76,12 +75,14 @@ public partial class Main_Controller : MonoBehaviour {
 				Show_Incorrect_Login_Warning = false;
 			}
 
-			// Leaving the login menu takes the password field out of edit mode. Entering it clears
+			// Leaving the login menu takes both fields out of edit mode. Entering it clears
 			// the incorrect-login warning.
 			if (num != 9) {
 				
 				DealerLoginPasswordEditing = false;
 				DealerLoginPassword.Textfield_Status (DealerLoginPasswordEditing);
+				DealerLoginUserNameEditing = false;
+				DealerLoginUserName.Textfield_Status (DealerLoginUserNameEditing);
 			}
 		}	
 	}
@@ -133,8 +134,7 @@ public partial class Main_Controller : MonoBehaviour {
 				ChangeMenu (13);
 			} else if (menu_number == 15) {
 				// Gardeno goes back to boat model selection, so the previous model choice is
-				// dropped first. For Princess, ChangeMenu(13) from 15 clears all fuel calculator
-				// selections.
+				// dropped first. Princess goes back to 13, keeping the choices made.
 				if (DealerLoggedIn == "Gardeno") {
 					Fuel_Calc_Boat_Model_Selection = string.Empty;
 					ChangeMenu (14);
@@ -249,8 +249,7 @@ public partial class Main_Controller : MonoBehaviour {
 				Princess_Selected_Range = range;
 			}
 
-			// From 11 this goes to 12. From 15 it goes back to 13, and that step through
-			// ChangeMenu clears all fuel calculator selections.
+			// From 11 this goes to 12. From 15 it goes back to 13, keeping the choices made.
 			if (menu_number == 11) {
 				ChangeMenu (12);
 			} else if (menu_number == 15) {

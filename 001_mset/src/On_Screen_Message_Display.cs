@@ -122,7 +122,7 @@ public class On_Screen_Message_Display : MonoBehaviour
 			messages = new string[messages.Length + 1];
 			message_timer = new float[message_timer.Length + 1];
 
-			messages[messages.Length-1] = text;
+			messages[messages.Length-1] = DateTime.Now.Year + "-" + DateTime.Now.Month + "-" + DateTime.Now.Day + "_" + DateTime.Now.Hour+ ":" + DateTime.Now.Minute + ":" + DateTime.Now.Second + "s | " + text;
 		  	message_timer[messages.Length-1] = message_timeout_period;	
 		}
 	}

@@ -26,7 +26,7 @@ public class Orbit_Camera_Controller : MonoBehaviour
 	
 	void Start() 
 	{
-		Freeze = false;
+		Freeze = true;
 		// Both ranges are computed only here, so limits changed after Start do not reach the
 		// zoom-to-speed mapping.
 		Zoom_Boundary_Range = Zoom_Boundary.y - Zoom_Boundary.x;
