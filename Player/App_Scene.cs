@@ -464,6 +464,9 @@ public class App_Scene
 		Controller.Side_Menu_Buttons = Slots(5, k => { GameObject b = Quad("Side_Menu_Button_" + k, null, -600, 230 - 70 * k, 220, 60, 5); Button(b, null); return b; });
 		Controller.Side_Menu_Buttons_Text = Slots(5, k => Text("Side_Menu_Text_" + k, null, -690, 230 - 70 * k, "", TextAnchor.MiddleLeft));
 		Controller.Side_Menu_Tint = Quad("Side_Menu_Tint", null, 0, 0, 960, 960, -10);
+		Touch_Up_Down_Send_Command tint = Button(Controller.Side_Menu_Tint, null);
+		tint.Enable_Touch_Same = true;
+		tint.Touch_Same_FunctionName = "Reset_Side_Menu";
 	}
 
 	/// <summary>The right-hand column that landscape pages use (replay, clear results, results).</summary>
@@ -562,7 +565,11 @@ public class App_Scene
 	{
 		Layer = 0;
 		GameObject globe = Node("Globe", null, Globe_Centre.x, Globe_Centre.y, Globe_Centre.z);
-		Quad("Earth", globe.transform, 0, 0, 200, 200, 0);
+		// The Earth sphere's collider lies just inside the pins and is untagged: a tap on the globe
+		// stops at it, so markers on the far side can't be picked.
+		GameObject earth = Quad("Earth", globe.transform, 0, 0, 200, 200, 0);
+		earth.transform.localScale = new Vector3(200, 200, 200);
+		earth.AddComponent<SphereCollider>().radius = 0.475f;
 		GameObject centre = Node("Orbit_Centre", globe.transform, 0, 0);
 		GameObject cam = Node("Globe_Camera", centre.transform, 0, 0, -300);
 		Globe_Camera = cam.AddComponent<Camera>();
@@ -660,8 +667,8 @@ public class App_Scene
 		AR_Animation.Play_Mode = new[] { 0, 1, 2 };
 		Controller.AR_Objects = new[] { engine };
 		Controller.AR_Dimensions = new[] {
-			Text("Dimension_Width", world.transform, 0, 1.4f, "A - Width: 1,240 mm"), Text("Dimension_Length", world.transform, 0, 1.2f, "B - Length: 1,980 mm"),
-			Text("Dimension_Height", world.transform, 0, 1.0f, "C - Height: 1,060 mm") };
+			Text("Dimension_Width", world.transform, 0, 1.4f, "A - Width: 1,450 mm"), Text("Dimension_Length", world.transform, 0, 1.2f, "B - Length: 2,450-2,470 mm"),
+			Text("Dimension_Height", world.transform, 0, 1.0f, "C - Height: 1,350 mm") };
 
 		GameObject labels = Node("AR_Labels", world.transform, 0, 0);
 		AR_Labels = labels.AddComponent<Toggle_Object_Groups_Per_Sequence>();

@@ -19,7 +19,7 @@ public class Player_Host
 	public class Shown
 	{
 		public string Kind, Text;
-		public float X, Y, Tap_X, Tap_Y;
+		public float X, Y, Tap_X, Tap_Y, Depth;
 	}
 
 	public Player_Host() : this(App_Scene.Find_Repository()) {}
@@ -69,17 +69,17 @@ public class Player_Host
 		return true;
 	}
 
-	public void Drag(float x, float y, float dx, float dy)
+	public void Drag(float x, float y, float dx, float dy, int button = 0)
 	{
 		Mouse(x, y);
-		Input.SetMouseButton(0, true);
+		Input.SetMouseButton(button, true);
 		Frames(1);
 		for (int i = 1; i <= 10; i++)
 		{
 			Mouse(x + dx * i / 10, y + dy * i / 10);
 			Frames(1);
 		}
-		Input.SetMouseButton(0, false);
+		Input.SetMouseButton(button, false);
 		Frames(1 + Settle_Frames);
 	}
 
@@ -122,12 +122,19 @@ public class Player_Host
 		return string.Join(" ", text.Split(new[] { ' ', '\n', '\r', '\t' }, StringSplitOptions.RemoveEmptyEntries));
 	}
 
-	/// <summary>The shown item with that text; IMGUI buttons first, as they are drawn on top.</summary>
+	/// <summary>The shown item with that text, also as printed (line breaks as " / "); IMGUI buttons
+	/// first, as they are drawn on top, then texts that nothing covers (such as the side menu's tint).</summary>
 	public Shown Find(string text)
 	{
 		string wanted = Flat(text);
-		return Screen_Items().OrderBy(s => s.Kind == "gui button" ? 0 : 1)
-			.FirstOrDefault(s => s.Kind != "line" && string.Equals(Flat(s.Text), wanted, StringComparison.OrdinalIgnoreCase));
+		return Screen_Items().OrderBy(s => s.Kind == "gui button" ? 0 : 1).ThenBy(s => Covered(s) ? 1 : 0).FirstOrDefault(s => s.Kind != "line"
+			&& (string.Equals(Flat(s.Text), wanted, StringComparison.OrdinalIgnoreCase) || string.Equals(Flat(s.Text.Replace("\n", " / ")), wanted, StringComparison.OrdinalIgnoreCase)));
+	}
+
+	bool Covered(Shown s)
+	{
+		RaycastHit hit;
+		return s.Kind == "text" && Physics.Raycast(Scene.GUI_Camera.ScreenPointToRay(new Vector3(s.Tap_X, Screen.height - s.Tap_Y, 0)), out hit) && hit.distance < s.Depth - 1;
 	}
 
 	public bool Shows(string text)
@@ -145,7 +152,7 @@ public class Player_Host
 		Vector3 v = cam.WorldToViewportPoint(world);
 		if (v.z <= 0 || v.x < 0 || v.x > 1 || v.y < 0 || v.y > 1) return null;
 		float x = v.x * Screen.width, y = (1 - v.y) * Screen.height;
-		return new Shown { Kind = kind, Text = text, X = x, Y = y, Tap_X = x, Tap_Y = y };
+		return new Shown { Kind = kind, Text = text, X = x, Y = y, Tap_X = x, Tap_Y = y, Depth = v.z };
 	}
 
 	/// <summary>Every visible text of the GUI camera (and of the AR camera while it tracks), lines on
@@ -193,17 +200,18 @@ public class Player_Host
 		return string.Format(CultureInfo.InvariantCulture, "({0:0.###},{1:0.###})", p.x, p.y);
 	}
 
-	/// <summary>Globe markers on the camera's side of the globe, mapped through the visible screen quad.</summary>
+	/// <summary>Globe markers that the globe camera sees (not hidden by the Earth), mapped through the visible screen quad.</summary>
 	IEnumerable<Shown> Markers()
 	{
 		Camera globe = Scene.Globe_Camera;
 		GameObject screen = Scene.Controller.Interactive_Backgrounds.FirstOrDefault(q => q.activeInHierarchy);
 		if (screen == null || !globe.gameObject.activeInHierarchy) yield break;
-		Vector3 eye = globe.transform.position - App_Scene.Globe_Centre;
 		foreach (GameObject g in Engine.SceneObjects)
 		{
 			if (g.tag != "Clicker" || g.transform.parent == null || !Visible(globe, g) || g.GetComponent<Collider>() == null) continue;
-			if (Vector3.Dot(g.transform.position - App_Scene.Globe_Centre, eye) <= 0) continue;
+			RaycastHit hit;
+			Physics.Raycast(new Ray(globe.transform.position, g.transform.position - globe.transform.position), out hit);
+			if (hit.collider != g.GetComponent<Collider>()) continue;
 			Vector3 v = globe.WorldToViewportPoint(g.transform.position);
 			if (v.z <= 0 || v.x < 0 || v.x > 1 || v.y < 0 || v.y > 1) continue;
 			Vector3 on_quad = screen.transform.TransformPoint(new Vector3(v.x - 0.5f, v.y - 0.5f, 0));
@@ -273,8 +281,8 @@ public class Player_Host
 					string target = rest.Substring(0, rest.LastIndexOf(' ')).Trim();
 					return Hold(target, Number(words[words.Length - 1])) ? null : "not shown: " + target;
 				case "drag":
-					if (words.Length != 5) return "usage: drag <x> <y> <dx> <dy>";
-					Drag(Number(words[1]), Number(words[2]), Number(words[3]), Number(words[4]));
+					if (words.Length != 5 && words.Length != 6) return "usage: drag <x> <y> <dx> <dy> [button]";
+					Drag(Number(words[1]), Number(words[2]), Number(words[3]), Number(words[4]), words.Length == 6 ? int.Parse(words[5]) : 0);
 					return null;
 				case "type":
 					Type(Unescape(rest));

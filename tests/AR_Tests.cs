@@ -7,7 +7,7 @@ public class AR_Tests
 	static Player_Host Open_AR()
 	{
 		Player_Host host = Test_App.Start();
-		Test_App.Tap(host, "Augmented Reality Engine");
+		Test_App.Tap(host, "Augmented Reality / Engine");
 		Assert.Equal(8, host.Scene.Controller.menu_number);
 		return host;
 	}
@@ -44,7 +44,7 @@ public class AR_Tests
 		Test_App.Tap(host, "Dimensions");
 		Assert.True(c.AR_Dimensions.All(d => d.activeSelf));
 		Assert.Equal(c.Dimensions_Icon_Texture[1], c.Dimensions_Icon_Holder.GetComponent<Renderer>().material.GetTexture("_MainTex"));
-		Assert.True(host.Shows("B - Length: 1,980 mm"));
+		Assert.True(host.Shows("B - Length: 2,450-2,470 mm"));
 		Test_App.Tap(host, "Dimensions");
 		Assert.DoesNotContain(c.AR_Dimensions, d => d.activeSelf);
 

@@ -38,6 +38,10 @@ public class Globe_Tests
 		Transform centre = host.Scene.Orbit.OrbitCentre;
 		host.Drag(270, 800, 200, 0);
 		Assert.Equal(0, centre.localEulerAngles.y, 3);
+		float x = host.Find("D001").X;
+		host.Drag(270, 360, 100, 0, 2);
+		Assert.Equal(0, centre.localEulerAngles.y, 3);
+		Assert.True(host.Find("D001").X > x + 10);
 		host.Drag(270, 360, 200, 0);
 		Assert.NotEqual(0, centre.localEulerAngles.y, 1);
 		Assert.True(host.Scene.Orbit.Freeze);
@@ -48,6 +52,8 @@ public class Globe_Tests
 	{
 		Player_Host host = Open_Globe();
 		Main_Controller c = host.Scene.Controller;
+		Assert.Null(host.Run("tap 263 417"));
+		Assert.Equal(string.Empty, c.LastIDNR);
 		Test_App.Tap(host, "D003");
 		Assert.Equal("D003", c.LastIDNR);
 		Assert.Equal(" Italy", c.Dealership_Details[0]);

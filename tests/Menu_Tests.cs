@@ -32,6 +32,10 @@ public class Menu_Tests
 		Assert.True(c.Enable_Side_Menu);
 		Assert.True(c.Side_Menu_Tint.activeSelf);
 		Assert.Equal(-450, c.GUI_Cam.transform.position.x, 0);
+		Assert.Null(host.Run("tap 500 289"));
+		Assert.False(c.Side_Menu_Tint.activeSelf);
+		Assert.Equal(0, c.menu_number);
+		Test_App.Tap(host, "Menu");
 		Test_App.Tap(host, "Support Network");
 		Assert.Equal(7, c.menu_number);
 

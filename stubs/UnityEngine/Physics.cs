@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): colliders, raycasts against oriented boxes, and trigger enter/stay/exit.
+// Stand-in for the Unity engine (UnityEngine): colliders, raycasts against oriented boxes and spheres, and trigger enter/stay/exit.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -63,6 +63,22 @@ namespace UnityEngine
 			else if (axis == 0) uv = new Vector2(U(p.z, min.z, max.z), U(p.y, min.y, max.y));
 			else uv = new Vector2(U(p.x, min.x, max.x), U(p.z, min.z, max.z));
 			return true;
+		}
+	}
+
+	public class SphereCollider : Collider
+	{
+		public Vector3 center { get; set; } = Vector3.zero;
+		public float radius { get; set; } = 0.5f;
+
+		internal override bool LocalRaycast(Vector3 o, Vector3 d, out float t, out Vector2 uv)
+		{
+			t = 0; uv = Vector2.zero;
+			Vector3 m = o - center;
+			float a = Vector3.Dot(d, d), b = Vector3.Dot(m, d), c = Vector3.Dot(m, m) - radius * radius, disc = b * b - a * c;
+			if (a < 1e-12f || c < 0 || disc < 0) return false; // starts inside, or misses
+			t = (-b - Mathf.Sqrt(disc)) / a;
+			return t >= 0;
 		}
 	}
 
