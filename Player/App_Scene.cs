@@ -100,13 +100,19 @@ public class App_Scene
 		return g;
 	}
 
-	/// <summary>A quad that takes taps: a box collider tagged Clicker and its touch command.</summary>
-	Touch_Up_Down_Send_Command Button(GameObject g, GameObject send_to)
+	/// <summary>A quad that takes taps: a box collider tagged Clicker and its touch command, which
+	/// calls the function, if one is given, on a release over the quad.</summary>
+	Touch_Up_Down_Send_Command Button(GameObject g, GameObject send_to, string function = null)
 	{
 		g.AddComponent<BoxCollider>();
 		g.tag = "Clicker";
 		Touch_Up_Down_Send_Command touch = g.AddComponent<Touch_Up_Down_Send_Command>();
 		touch.SendTo = new[] { send_to ?? Controller_Object };
+		if (function != null)
+		{
+			touch.Enable_Touch_Same = true;
+			touch.Touch_Same_FunctionName = function;
+		}
 		return touch;
 	}
 
@@ -115,10 +121,7 @@ public class App_Scene
 	{
 		GameObject quad = Quad(label + " Button", parent, x, y, w, h, 0);
 		Text(label + " Label", quad.transform, 0, 0, label);
-		Touch_Up_Down_Send_Command touch = Button(quad, send_to);
-		touch.Enable_Touch_Same = true;
-		touch.Touch_Same_FunctionName = function;
-		return touch;
+		return Button(quad, send_to, function);
 	}
 
 	Touch_Up_Down_Send_Command Send_Integer(Touch_Up_Down_Send_Command touch, int value)
@@ -251,9 +254,7 @@ public class App_Scene
 		GameObject menu = Node("Side_Menu_Button", null, -225, 455);
 		menu.transform.localScale = new Vector3(90, 40, 1);
 		menu.AddComponent<TextMesh>().text = "Menu";
-		Touch_Up_Down_Send_Command toggle = Button(menu, null);
-		toggle.Enable_Touch_Same = true;
-		toggle.Touch_Same_FunctionName = "Toggle_Side_Menu";
+		Button(menu, null, "Toggle_Side_Menu");
 		GameObject title = Node("Top_Bar_Title", null, -59, 455);
 		title.transform.localScale = new Vector3(220, 40, 1);
 		title.AddComponent<TextMesh>().text = "Marine Engine Guide";
@@ -400,10 +401,8 @@ public class App_Scene
 	{
 		GameObject g = Node(name, parent, 0, y);
 		g.AddComponent<TextMesh>();
-		Touch_Up_Down_Send_Command touch = Button(g, null);
+		Touch_Up_Down_Send_Command touch = Button(g, null, toggle);
 		g.GetComponent<BoxCollider>().size = new Vector3(460, 40, 1);
-		touch.Enable_Touch_Same = true;
-		touch.Touch_Same_FunctionName = toggle;
 		Editable3DText field = g.AddComponent<Editable3DText>();
 		field.Text_Colours = new[] { Color.white, Color.yellow };
 		field.word_limit = 24;
@@ -464,9 +463,7 @@ public class App_Scene
 		Controller.Side_Menu_Buttons = Slots(5, k => { GameObject b = Quad("Side_Menu_Button_" + k, null, -600, 230 - 70 * k, 220, 60, 5); Button(b, null); return b; });
 		Controller.Side_Menu_Buttons_Text = Slots(5, k => Text("Side_Menu_Text_" + k, null, -690, 230 - 70 * k, "", TextAnchor.MiddleLeft));
 		Controller.Side_Menu_Tint = Quad("Side_Menu_Tint", null, 0, 0, 960, 960, -10);
-		Touch_Up_Down_Send_Command tint = Button(Controller.Side_Menu_Tint, null);
-		tint.Enable_Touch_Same = true;
-		tint.Touch_Same_FunctionName = "Reset_Side_Menu";
+		Button(Controller.Side_Menu_Tint, null, "Reset_Side_Menu");
 	}
 
 	/// <summary>The right-hand column that landscape pages use (replay, clear results, results).</summary>

@@ -117,6 +117,11 @@ public class Player_Host
 
 	// ---- what the screen shows -----------------------------------------------------------------
 
+	static string Printed(string text)
+	{
+		return text.Replace("\n", " / ");
+	}
+
 	static string Flat(string text)
 	{
 		return string.Join(" ", text.Split(new[] { ' ', '\n', '\r', '\t' }, StringSplitOptions.RemoveEmptyEntries));
@@ -127,8 +132,9 @@ public class Player_Host
 	public Shown Find(string text)
 	{
 		string wanted = Flat(text);
-		return Screen_Items().OrderBy(s => s.Kind == "gui button" ? 0 : 1).ThenBy(s => Covered(s) ? 1 : 0).FirstOrDefault(s => s.Kind != "line"
-			&& (string.Equals(Flat(s.Text), wanted, StringComparison.OrdinalIgnoreCase) || string.Equals(Flat(s.Text.Replace("\n", " / ")), wanted, StringComparison.OrdinalIgnoreCase)));
+		return Screen_Items().Where(s => s.Kind != "line" && (string.Equals(Flat(s.Text), wanted, StringComparison.OrdinalIgnoreCase)
+				|| string.Equals(Flat(Printed(s.Text)), wanted, StringComparison.OrdinalIgnoreCase)))
+			.OrderBy(s => s.Kind == "gui button" ? 0 : 1).ThenBy(s => Covered(s) ? 1 : 0).FirstOrDefault();
 	}
 
 	bool Covered(Shown s)
@@ -208,10 +214,11 @@ public class Player_Host
 		if (screen == null || !globe.gameObject.activeInHierarchy) yield break;
 		foreach (GameObject g in Engine.SceneObjects)
 		{
-			if (g.tag != "Clicker" || g.transform.parent == null || !Visible(globe, g) || g.GetComponent<Collider>() == null) continue;
+			Collider collider = g.GetComponent<Collider>();
+			if (g.tag != "Clicker" || g.transform.parent == null || !Visible(globe, g) || collider == null) continue;
 			RaycastHit hit;
 			Physics.Raycast(new Ray(globe.transform.position, g.transform.position - globe.transform.position), out hit);
-			if (hit.collider != g.GetComponent<Collider>()) continue;
+			if (hit.collider != collider) continue;
 			Vector3 v = globe.WorldToViewportPoint(g.transform.position);
 			if (v.z <= 0 || v.x < 0 || v.x > 1 || v.y < 0 || v.y > 1) continue;
 			Vector3 on_quad = screen.transform.TransformPoint(new Vector3(v.x - 0.5f, v.y - 0.5f, 0));
@@ -229,7 +236,7 @@ public class Player_Host
 		foreach (Shown s in Screen_Items().OrderBy(s => s.Kind == "line" ? 1 : 0).ThenBy(s => s.Kind.StartsWith("gui") ? 1 : 0).ThenBy(s => s.Y).ThenBy(s => s.X))
 		{
 			if (s.Kind == "line") lines.Add("line        " + s.Text);
-			else lines.Add(string.Format(CultureInfo.InvariantCulture, "{0,-11} {1,4:0},{2,-4:0} {3}", s.Kind, s.X, s.Y, s.Text.Replace("\n", " / ")));
+			else lines.Add(string.Format(CultureInfo.InvariantCulture, "{0,-11} {1,4:0},{2,-4:0} {3}", s.Kind, s.X, s.Y, Printed(s.Text)));
 		}
 		if (Scene.AR_Camera.gameObject.activeInHierarchy)
 		{
