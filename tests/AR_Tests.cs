@@ -71,7 +71,8 @@ public class AR_Tests
 		Assert.False(host.Shows("Front right: heat exchanger"));
 
 		host.AR_Camera_Pose(Vector3.zero);
-		Assert.Contains(host.Scene.Message_Log.messages, m => m.EndsWith("entered engine close-up"));
+		host.Wait(1);
+		Assert.Single(host.Scene.Message_Log.messages, m => m.EndsWith("entered engine close-up"));
 		host.AR_Camera_Pose(new Vector3(0, 1.5f, -8));
 		Assert.EndsWith("exited engine close-up", host.Scene.Message_Log.messages.Last());
 	}
@@ -129,10 +130,10 @@ public class AR_Tests
 	{
 		Player_Host host = Open_AR();
 		WordWrap wrap = host.Scene.Word_Wrap;
-		Assert.Equal(" Hold the device steady and point\nit at the engine marker to place\nthe model on the table", wrap.Final_String);
+		Assert.Equal("Hold the device steady and point\nit at the engine marker to place\nthe model on the table", wrap.Final_String);
 		Assert.Contains(GUI.Drawn, r => r.Kind == "Label" && r.Text == wrap.Final_String);
 		wrap.Max_Column_Width = 20;
 		host.Frames(1);
-		Assert.Equal(" Hold the device\nsteady and point it\nat the engine marker\nto place the model\non the table", wrap.Final_String);
+		Assert.Equal("Hold the device\nsteady and point it\nat the engine marker\nto place the model\non the table", wrap.Final_String);
 	}
 }

@@ -61,6 +61,18 @@ public class Dealer_Tests
 	}
 
 	[Fact]
+	public void A_login_with_the_database_out_of_reach_shows_the_warning_and_clears_the_fields()
+	{
+		Player_Host host = Test_App.Start();
+		Main_Controller c = host.Scene.Controller;
+		c.Online_DB_Connection = "server=localhost; port=1; uid=nobody; database=app_database; SslMode=None;";
+		Test_App.Login(host, "Gardeno", Test_App.Password("Gardeno"));
+		Assert.Equal(string.Empty, c.DealerLoggedIn);
+		Assert.True(host.Shows("Incorrect username or password"));
+		Assert.Equal(string.Empty, c.DealerLoginUserName.Text_Field);
+	}
+
+	[Fact]
 	public void A_user_name_stored_twice_is_refused()
 	{
 		Online_SQL("INSERT INTO man_table_users VALUES ('Gardeno', 'duplicate')");

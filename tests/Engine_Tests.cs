@@ -18,7 +18,7 @@ public class Engine_Tests
 	}
 
 	/// <summary>One curve column of an engine from the shipped data, as the graph should plot it.</summary>
-	static List<Vector2> Expected_Curve(string engine, string column, float max)
+	static List<Vector2> Expected_Curve(string engine, string column, float max, float min = 0)
 	{
 		SqliteConnection db = new SqliteConnection("URI=file:" + Path.Combine(App_Scene.Find_Repository(), "Assets/StreamingAssets/local.db"));
 		db.Open();
@@ -26,9 +26,19 @@ public class Engine_Tests
 		command.CommandText = "SELECT RPM, " + column + " FROM Engine_Curves WHERE ENGINE_NUMBER = '" + engine + "'";
 		SqliteDataReader reader = command.ExecuteReader();
 		List<Vector2> points = new List<Vector2>();
-		while (reader.Read()) points.Add(new Vector2((reader.GetFloat(0) - 600) / 1800, reader.GetFloat(1) / max));
+		while (reader.Read()) points.Add(new Vector2((reader.GetFloat(0) - 600) / 1800, (reader.GetFloat(1) - min) / (max - min)));
 		db.Close();
 		return points;
+	}
+
+	static void Local_SQL(string sql)
+	{
+		SqliteConnection db = new SqliteConnection("URI=file:" + Path.Combine(App_Scene.Find_Repository(), "Assets/StreamingAssets/local.db"));
+		db.Open();
+		SqliteCommand command = db.CreateCommand();
+		command.CommandText = sql;
+		command.ExecuteReader().Close();
+		db.Close();
 	}
 
 	static List<Vector2> Plotted(Graph_Generator graph)
@@ -125,6 +135,25 @@ public class Engine_Tests
 		Assert.Equal(0, g.FULL_LOAD_Line[0].Line_Generator.positionCount);
 		Assert.Equal(new string[1], g.Grid_Generator[0].Grid_X_Marker_RH_Readings);
 		Assert.True(host.Shows("Fuel Consumption (l/h)"));
+	}
+
+	[Fact]
+	public void A_scale_starting_above_zero_puts_the_curve_on_its_grid_readings()
+	{
+		Local_SQL("UPDATE Engine_Curves SET TORQUE_MIN_SCALE = '1200' WHERE ENGINE_NUMBER = 'EN 8.12-422' AND RPM = '600'");
+		try
+		{
+			Player_Host host = Open_Engine();
+			GraphAccessDB g = host.Scene.Graphs;
+			Test_App.Tap(host, "Power/Torque");
+			host.Wait(2);
+			Assert.Equal(new[] { "1200", "2100", "3000", "3900", "4800" }, g.Grid_Generator[0].Grid_X_Marker_RH_Readings);
+			Assert.Equal(Expected_Curve("EN 8.12-422", "TORQUE", 4800, 1200), Plotted(g.TORQUE_Line[0]));
+		}
+		finally
+		{
+			Local_SQL("UPDATE Engine_Curves SET TORQUE_MIN_SCALE = '0' WHERE ENGINE_NUMBER = 'EN 8.12-422' AND RPM = '600'");
+		}
 	}
 
 	[Fact]

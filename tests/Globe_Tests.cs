@@ -56,18 +56,22 @@ public class Globe_Tests
 		Assert.Equal(string.Empty, c.LastIDNR);
 		Test_App.Tap(host, "D003");
 		Assert.Equal("D003", c.LastIDNR);
-		Assert.Equal(" Italy", c.Dealership_Details[0]);
-		Assert.Contains("City:  Genoa", Test_App.Text(c.TextFields[3]));
+		Assert.Equal("Italy", c.Dealership_Details[0]);
+		Assert.Contains("City: Genoa", Test_App.Text(c.TextFields[3]));
 
 		Test_App.Tap(host, "D004");
-		Assert.Equal(" Taller Maritimo Es Portitxol\nMotores y Servicio", c.Dealership_Details[1]);
-		Assert.Equal(" Carrer del Moll de les\nGavines 9", c.Dealership_Details[2]);
+		Assert.Equal("Taller Maritimo Es Portitxol\nMotores y Servicio", c.Dealership_Details[1]);
+		Assert.Equal("Carrer del Moll de les\nGavines 9", c.Dealership_Details[2]);
 		Assert.Equal("n/a", c.Dealership_Details[7]);
 		Assert.EndsWith("Email: n/a", Test_App.Text(c.TextFields[3]));
 
 		host.Orient(true);
-		Assert.Equal(" Taller Maritimo Es Portitxol Motores y Servicio", c.Dealership_Details[1]);
-		Assert.Contains("Street:  Carrer del Moll de les Gavines 9", Test_App.Text(c.TextFields_LANDSCAPE[1]));
+		Assert.Equal("Taller Maritimo Es Portitxol Motores y Servicio", c.Dealership_Details[1]);
+		Assert.Contains("Street: Carrer del Moll de les Gavines 9", Test_App.Text(c.TextFields_LANDSCAPE[1]));
+
+		Application.platform = RuntimePlatform.OSXPlayer;
+		Test_App.Tap(host, "D003");
+		Assert.Equal("Italy", c.Dealership_Details[0]);
 	}
 
 	[Fact]

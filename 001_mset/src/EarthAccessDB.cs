@@ -78,7 +78,8 @@ public class EarthAccessDB : MonoBehaviour
 					//store database in Application.persistentDataPath, no more on loop after this
 					
 					Messenger.AddMessage("save to Application.persistentDataPath");
-					System.IO.File.WriteAllBytes(filepath, loadDB.bytes);
+					if(string.IsNullOrEmpty(loadDB.error))
+						System.IO.File.WriteAllBytes(filepath, loadDB.bytes);
 					Messenger.AddMessage("File.WriteAllBytes(filepath, loadDB.bytes)");
 					
 				}
@@ -127,7 +128,7 @@ public class EarthAccessDB : MonoBehaviour
 		else if( Application.platform == RuntimePlatform.WindowsWebPlayer )
 		{
 			//if on web player
-			localDB = new SqliteConnection("URI=file:E:/Projects/ExampleClient/webplayer/Example_POC/StreamingAssets/ExampleDatabase.db" );
+			localDB = new SqliteConnection("URI=file:" + Application.dataPath + "/StreamingAssets/" + DB_Name );
 			localDB.Open();
 			Debug.Log("Connected to database");
 		}
@@ -135,7 +136,7 @@ public class EarthAccessDB : MonoBehaviour
 		else if( Application.platform == RuntimePlatform.WindowsPlayer )
 		{
 			//if on windows
-			localDB = new SqliteConnection("URI=" + Application.dataPath + "/StreamingAssets/" + DB_Name );
+			localDB = new SqliteConnection("URI=file:" + Application.dataPath + "/StreamingAssets/" + DB_Name );
 			localDB.Open();
 			Debug.Log("Connected to database");
 		}
@@ -144,7 +145,7 @@ public class EarthAccessDB : MonoBehaviour
 		{
 			//if on mac editor
 			Messenger.AddMessage("on standalone");
-			localDB = new SqliteConnection("URI=" + Application.dataPath + "/StreamingAssets/" + DB_Name );
+			localDB = new SqliteConnection("URI=file:" + Application.dataPath + "/StreamingAssets/" + DB_Name );
 			Messenger.AddMessage("UData Source=" + Application.dataPath + "/StreamingAssets/" + DB_Name);
 			localDB.Open();
 			Debug.Log("Connected to database");
@@ -153,10 +154,10 @@ public class EarthAccessDB : MonoBehaviour
 		}
 		
 		//IPHONE PLAYER
-		else if( Application.platform == RuntimePlatform.IPhonePlayer )
+		else if( Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.OSXPlayer )
 		{
-			// iOS opens the bundled file in place with no copy. A missing file is only logged, and
-			// Open still runs.
+			// iOS and the macOS player open the bundled file in place with no copy. A missing file
+			// is only logged, and Open still runs.
 			try
 			{
 				Debug.Log("iPhone platform");

@@ -123,7 +123,7 @@ public class Editable3DText : MonoBehaviour {
 						StopCoroutine("Flash_Cursor");
 						
 						// SendMessage reports an error when the target has no method by that name.
-						if(SendTriggerTo != null && PressEnterToTriggerFunction != null)
+						if(SendTriggerTo != null && !string.IsNullOrEmpty(PressEnterToTriggerFunction))
 						{
 							SendTriggerTo.SendMessage(PressEnterToTriggerFunction);
 						}

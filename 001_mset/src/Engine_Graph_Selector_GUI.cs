@@ -35,11 +35,11 @@ public class Engine_Graph_Selector_GUI : MonoBehaviour
 	int list;
 	
 	/// <summary>
-	/// Read once when the object is built. The Inspector Rects are fractions of the screen: x = 0.1
-	/// on a 1920-wide screen gives 192 px. Later resolution changes are not picked up.
+	/// Read once in Start. The Inspector Rects are fractions of the screen: x = 0.1 on a 1920-wide
+	/// screen gives 192 px. Later resolution changes are not picked up.
 	/// </summary>
-	int width = Screen.width;
-	int height = Screen.height;
+	int width;
+	int height;
 	
 	public GraphAccessDB MainController;
 	
@@ -55,6 +55,8 @@ public class Engine_Graph_Selector_GUI : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{		
+		width = Screen.width;
+		height = Screen.height;
 		// Both lists need at least one entry, and Graph_List needs two for the consumption branch.
 		Engine_List_Selection = Engine_List[0];
 		Engine_List_Transform_Scaled = new Rect(Engine_List_Transform.x * width, Engine_List_Transform.y * height, Engine_List_Transform.width * width, Engine_List_Transform.height * height);

@@ -100,7 +100,8 @@ public class GraphAccessDB : MonoBehaviour
 				// whole download.
 				print("save to Application.persistentDataPath");
 				// then save to Application.persistentDataPath
-				File.WriteAllBytes(filepath, loadDB.bytes);
+				if (string.IsNullOrEmpty(loadDB.error))
+					File.WriteAllBytes(filepath, loadDB.bytes);
 				print("File.WriteAllBytes(filepath, loadDB.bytes)");
 			}
 			
@@ -126,8 +127,8 @@ public class GraphAccessDB : MonoBehaviour
 		else if (Application.platform == RuntimePlatform.WindowsPlayer)
 		{
 			print("on standalone");
-			localDB = new SqliteConnection ("URI=" + Application.dataPath + "/StreamingAssets/" + DB_Name); 
-			print ("URI=" + Application.dataPath + "/StreamingAssets/" + DB_Name);
+			localDB = new SqliteConnection ("URI=file:" + Application.dataPath + "/StreamingAssets/" + DB_Name); 
+			print ("URI=file:" + Application.dataPath + "/StreamingAssets/" + DB_Name);
 			localDB.Open ();
 			Debug.Log ("Connected to database");
 			print ("open database");
@@ -135,18 +136,18 @@ public class GraphAccessDB : MonoBehaviour
 		else if (Application.platform == RuntimePlatform.OSXEditor)
 		{
 			print("on standalone");
-			localDB = new SqliteConnection ("URI=" + Application.dataPath + "/StreamingAssets/" + DB_Name); 
+			localDB = new SqliteConnection ("URI=file:" + Application.dataPath + "/StreamingAssets/" + DB_Name); 
 			print ("UData Source=" + Application.dataPath + "/StreamingAssets/" + DB_Name);
 			localDB.Open ();
 			Debug.Log ("Connected to database");
 			print ("open database");
 		}
-		else if (Application.platform == RuntimePlatform.IPhonePlayer)
+		else if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.OSXPlayer)
 		{
 			
-			// On iOS the database is opened in place from streamingAssetsPath, with no copy. A
-			// missing file is only logged and Open is still attempted. Errors in this branch are
-			// caught here and never reach the outer catch.
+			// On iOS and the macOS player the database is opened in place from streamingAssetsPath,
+			// with no copy. A missing file is only logged and Open is still attempted. Errors in
+			// this branch are caught here and never reach the outer catch.
 			try
 			{
 			Debug.Log("iPhone platform");
@@ -469,8 +470,7 @@ public class GraphAccessDB : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Same three-step load using the TORQUE columns. Its count step always uses GetInt16, whatever
-	/// older says.
+	/// Same three-step load using the TORQUE columns.
 	/// </summary>
 	public void Get_TORQUE(string EngineNumber)
 	{
@@ -531,7 +531,10 @@ public class GraphAccessDB : MonoBehaviour
 		print("SqliteDataReader reader = (SqliteDataReader)dbCommand.ExecuteReader()");
 		while(reader.Read()) 
 		{
-			TORQUE_Line[GraphToDraw].Line_Plots = new Vector3[(int)reader.GetInt16(0)];
+			if (!older)
+			{TORQUE_Line[GraphToDraw].Line_Plots = new Vector3[(int)reader.GetInt16(0)];}
+			else
+			{TORQUE_Line[GraphToDraw].Line_Plots = new Vector3[Convert.ToInt16(reader.GetValue(0).ToString())];}
 		}
 		reader.Close();
 		print ("reader.Close");

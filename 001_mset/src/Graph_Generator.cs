@@ -65,13 +65,13 @@ public class Graph_Generator : MonoBehaviour
 						Line_Generator.SetVertexCount(i +1);
 						print ("line plots = "+i+1);
 
-						// With an X range of 10..30, x=20 gives Xb=0.5. Y is divided by
-						// Y_axis_MinMax.y alone, so y equal to that value maps to 1.
+						// With an X range of 10..30, x=20 gives Xb=0.5. Y is scaled the same way
+						// by Y_axis_MinMax, so a Y range of 100..300 puts y=200 at 0.5.
 						float Xa = Line_Plots[i].x - X_axis_MinMax.x;
 						print ("line "+i+" Xa = "+Xa);
 						float Xb = Xa / X_axis_range;
 						print ("line "+i+" Xb = "+Xb);
-						float Y = Line_Plots[i].y / Y_axis_MinMax.y;
+						float Y = (Line_Plots[i].y - Y_axis_MinMax.x) / (Y_axis_MinMax.y - Y_axis_MinMax.x);
 						print ("line "+i+" Y = "+Y);
 						Line_Generator.SetPosition(i, new Vector3(Xb,Y,0));
 						print ("point "+i +" at "+Xb+", "+Y);

@@ -46,8 +46,8 @@ public class Graph_Grid_Generator : MonoBehaviour
 		Grid_X_Marker_RH_Readings = new string[Grid_X_RH_Divisions +1];
 		
 
-		//LH
-		for (int i=0; i < (Grid_X_LH_Divisions +1); i++)		
+		//LH (as on the right, no divisions draw nothing)
+		for (int i=0; Grid_X_LH_Divisions > 0 && i < (Grid_X_LH_Divisions +1); i++)		
 		{
 			float DivisionSize = (1f / (Grid_X_LH_Divisions));
 			print ("LH_DivisionSize = "+DivisionSize);

@@ -16,16 +16,13 @@ public partial class Main_Controller : MonoBehaviour {
 	/// the fuel calculator pickers (boat model, boat range, engine, RPM, speed). Several branches
 	/// index arrays that only an earlier page fills (Engine_Range_Model_Names from page 1,
 	/// Engine_Numbers from page 2, the dealer name arrays from pages 10 and 11). Such a page must
-	/// therefore follow its parent page within the same session. GiveControl is a local, so it
-	/// starts false on every call.
+	/// therefore follow its parent page within the same session. GiveControl is a field: once a
+	/// typed read has failed on page 1 or 13, later pages read through GetValue as well.
 	/// </summary>
 	public void UpdateMenu(){
 		//this function handles what is viewable in the various sections of the app and what each part of the app does
 		//eg. the different page layouts, the links to the different pages, the setup for main commands needed for the page (such as database queries)
 
-		//tracking variable for when a query is required to be special due to fewer results being found or not
-		bool GiveControl = false;
-		
 		//clear the 'extras' - anything stored and not meant to be on the current page, but needed for other things eg. dealer logins or graphs overlays etc
 		
 		for(list = 0; list < SplashScreenPageObjects.Length; list ++ ){
@@ -399,7 +396,7 @@ public partial class Main_Controller : MonoBehaviour {
 				try{
 					// If the typed Int16 read of the count throws, the count is parsed from its
 					// text instead and GiveControl is set. From then on, every read later in this
-					// same call uses GetValue().ToString() rather than the typed getters.
+					// call and on later pages uses GetValue().ToString() rather than the typed getters.
 					// Convert.ToInt16 itself throws on text that is not a whole number or that
 					// lies outside -32768..32767, and nothing catches that second failure.
 					Engine_Range_Model_Names = new string[reader.GetInt16(0)];

@@ -274,7 +274,8 @@ public partial class Main_Controller : MonoBehaviour {
 				// Busy-waits on the main thread until the whole file has loaded, which freezes the
 				// app for that time.
 				while (!loadDB.isDone) {}
-				System.IO.File.WriteAllBytes(filepath, loadDB.bytes);
+				if (string.IsNullOrEmpty (loadDB.error))
+					System.IO.File.WriteAllBytes(filepath, loadDB.bytes);
 			}
 			string conn = "URI=file:" + filepath;
 			localDB = new SqliteConnection(conn);
@@ -290,21 +291,21 @@ public partial class Main_Controller : MonoBehaviour {
 		else if (Application.platform == RuntimePlatform.WindowsPlayer)
 		{
 			string path = Application.dataPath+"/StreamingAssets/" + DB_Name;
-			localDB = new SqliteConnection("URI=" + path);
+			localDB = new SqliteConnection("URI=file:" + path);
 			localDB.Open ();
 			Debug.Log ("Connected to database");
 		}
 		else if (Application.platform == RuntimePlatform.OSXEditor)
 		{
 			string path = Application.dataPath + "/StreamingAssets/" + DB_Name;
-			localDB = new SqliteConnection("URI="+path);
+			localDB = new SqliteConnection("URI=file:"+path);
 			localDB.Open ();
 			Debug.Log ("Connected to database");
 		}
-		else if (Application.platform == RuntimePlatform.IPhonePlayer)
+		else if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.OSXPlayer)
 		{
-			// On iOS the bundled file is opened in place. Errors are only logged, so localDB may
-			// be left unopened.
+			// On iOS and the macOS player the bundled file is opened in place from
+			// streamingAssetsPath. Errors are only logged, so localDB may be left unopened.
 			try{
 				Debug.Log ("iPhone platform");
 
@@ -495,9 +496,9 @@ public partial class Main_Controller : MonoBehaviour {
 
 					// Greedy word wrap. With a width of 10 and "Harbour Road 12", "Harbour" gives
 					// 7 and fits. "Road" makes 7+1+4=12 and starts a new line at width 4. "12"
-					// makes 4+1+2=7 and fits. The result is " Harbour\nRoad 12", where the first
-					// word always gets a leading space or newline. A word longer than the width
-					// sits on a line of its own.
+					// makes 4+1+2=7 and fits. The result is "Harbour\nRoad 12": a space goes only
+					// between words on a line. A word longer than the width sits on a line of its
+					// own.
 					split_text = source_text.Split (' ');
 					for (list = 0; list < split_text.Length; list++) {
 
@@ -517,7 +518,7 @@ public partial class Main_Controller : MonoBehaviour {
 								Line_Word_Count = 1;
 								Predicted_Counted_Column_Width = split_text [list].Length;
 							} else if (Predicted_Counted_Column_Width <= Max_Column_Width [0]) {
-								Final_String += " ";
+								if (Line_Word_Count > 0) Final_String += " ";
 								Final_String += split_text [list];
 								Line_Word_Count++;
 							}
@@ -528,7 +529,7 @@ public partial class Main_Controller : MonoBehaviour {
 								Line_Word_Count = 1;
 								Predicted_Counted_Column_Width = split_text [list].Length;
 							} else if (Predicted_Counted_Column_Width <= Max_Column_Width [1]) {
-								Final_String += " ";
+								if (Line_Word_Count > 0) Final_String += " ";
 								Final_String += split_text [list];
 								Line_Word_Count++;
 							}
@@ -899,10 +900,10 @@ public partial class Main_Controller : MonoBehaviour {
 			onlineConn = new MySqlConnection (Online_DB_Connection);
 			MySqlCommand cmd = new MySqlCommand ("SELECT * FROM man_table_users WHERE UserName = @UserName;", onlineConn);
 			cmd.Parameters.AddWithValue ("@UserName", DealerLoginUserName.Text_Field);
-			onlineConn.Open ();
 
 			try {
 
+				onlineConn.Open ();
 				MySqlDataReader reader;
 
 
@@ -982,10 +983,10 @@ public partial class Main_Controller : MonoBehaviour {
 
 				}
 
-			} catch (MySqlException err) {
+			} catch (Exception err) {
 
-				// A database error shows the same warning as a wrong password and resets the form
-				// in the same way.
+				// A database error, or a stored value that cannot be read, shows the same warning
+				// as a wrong password and resets the form in the same way.
 				UnityEngine.Debug.Log ("Error found: " + err);
 
 				Incorrect_Login_Warning.SetActive(true);

@@ -130,6 +130,8 @@ public partial class Main_Controller: MonoBehaviour{
 	private bool filterUsed = false;	
 	private SqliteCommand dbCommand;
 	private SqliteDataReader reader;
+	//tracking variable for when a query is required to be special due to fewer results being found or not
+	private bool GiveControl = false;
 	
 	
 	//Gardeno Model Selection;
@@ -598,10 +600,10 @@ public partial class Main_Controller: MonoBehaviour{
 											// 1.5 * 2 = 5. DragSpeedMultiplier[0] is used on
 											// desktop and editor platforms, [1] on Android and
 											// iOS. Any other platform does not scroll.
-											ScrollingObjects[list].transform.localPosition = LastScrollingObjectPosition +new Vector3(ScrollingObjects[list].transform.localPosition.x, Drag_Detector.Delta_Mouse_Position.y, ScrollingObjects[list].transform.position.z)* DragSpeedMultiplier[0];
+											ScrollingObjects[list].transform.localPosition = LastScrollingObjectPosition +new Vector3(0, Drag_Detector.Delta_Mouse_Position.y, 0)* DragSpeedMultiplier[0];
 										}
 										else if((Application.platform == RuntimePlatform.Android)||(Application.platform == RuntimePlatform.IPhonePlayer)){
-											ScrollingObjects[list].transform.localPosition = LastScrollingObjectPosition +new Vector3(ScrollingObjects[list].transform.localPosition.x, Drag_Detector.Delta_Mouse_Position.y, ScrollingObjects[list].transform.position.z)* DragSpeedMultiplier[1];
+											ScrollingObjects[list].transform.localPosition = LastScrollingObjectPosition +new Vector3(0, Drag_Detector.Delta_Mouse_Position.y, 0)* DragSpeedMultiplier[1];
 										}
 									} //There are 2 scrolling objects in this menu... Select which is to be scrolled.
 									
@@ -642,10 +644,10 @@ public partial class Main_Controller: MonoBehaviour{
 									//There are 2 scrolling objects in this menu... Select which is to be scrolled.
 									for(list = 0; list < ScrollingObjects.Length; list ++){
 										if((Application.platform == RuntimePlatform.OSXEditor)||(Application.platform == RuntimePlatform.OSXPlayer)||(Application.platform == RuntimePlatform.OSXWebPlayer)||(Application.platform == RuntimePlatform.WindowsEditor)||(Application.platform == RuntimePlatform.WindowsPlayer)||(Application.platform == RuntimePlatform.WindowsWebPlayer)){
-											ScrollingObjects[list].transform.localPosition = LastScrollingObjectPosition +new Vector3(ScrollingObjects[list].transform.localPosition.x, Drag_Detector.Delta_Mouse_Position.y, ScrollingObjects[list].transform.position.z)* DragSpeedMultiplier[0];
+											ScrollingObjects[list].transform.localPosition = LastScrollingObjectPosition +new Vector3(0, Drag_Detector.Delta_Mouse_Position.y, 0)* DragSpeedMultiplier[0];
 										}
 										else if((Application.platform == RuntimePlatform.Android)||(Application.platform == RuntimePlatform.IPhonePlayer)){
-											ScrollingObjects[list].transform.localPosition = LastScrollingObjectPosition +new Vector3(ScrollingObjects[list].transform.localPosition.x, Drag_Detector.Delta_Mouse_Position.y, ScrollingObjects[list].transform.position.z)* DragSpeedMultiplier[1];
+											ScrollingObjects[list].transform.localPosition = LastScrollingObjectPosition +new Vector3(0, Drag_Detector.Delta_Mouse_Position.y, 0)* DragSpeedMultiplier[1];
 										}
 									} //There are 2 scrolling objects in this menu... Select which is to be scrolled.
 								
@@ -687,10 +689,10 @@ public partial class Main_Controller: MonoBehaviour{
 									//There are 2 scrolling objects in this menu... Select which is to be scrolled.
 									for(list = 1; list < ScrollingObjects.Length; list ++){
 										if((Application.platform == RuntimePlatform.OSXEditor)||(Application.platform == RuntimePlatform.OSXPlayer)||(Application.platform == RuntimePlatform.OSXWebPlayer)||(Application.platform == RuntimePlatform.WindowsEditor)||(Application.platform == RuntimePlatform.WindowsPlayer)||(Application.platform == RuntimePlatform.WindowsWebPlayer)){
-											ScrollingObjects[list].transform.localPosition = LastScrollingObjectPosition +new Vector3(ScrollingObjects[list].transform.localPosition.x, Drag_Detector.Delta_Mouse_Position.y, ScrollingObjects[list].transform.position.z)* DragSpeedMultiplier[0];
+											ScrollingObjects[list].transform.localPosition = LastScrollingObjectPosition +new Vector3(0, Drag_Detector.Delta_Mouse_Position.y, 0)* DragSpeedMultiplier[0];
 										}
 										else if((Application.platform == RuntimePlatform.Android)||(Application.platform == RuntimePlatform.IPhonePlayer)){
-											ScrollingObjects[list].transform.localPosition = LastScrollingObjectPosition +new Vector3(ScrollingObjects[list].transform.localPosition.x, Drag_Detector.Delta_Mouse_Position.y, ScrollingObjects[list].transform.position.z)* DragSpeedMultiplier[1];
+											ScrollingObjects[list].transform.localPosition = LastScrollingObjectPosition +new Vector3(0, Drag_Detector.Delta_Mouse_Position.y, 0)* DragSpeedMultiplier[1];
 										}
 									} //There are 2 scrolling objects in this menu... Select which is to be scrolled.
 									
@@ -718,7 +720,7 @@ public partial class Main_Controller: MonoBehaviour{
 					
 					
 						//These have more buttons that will fit on screen
-						else if((menu_number == 0)||(menu_number == 1)||(menu_number == 2)||(menu_number == 8)||(menu_number == 9)||(menu_number == 10)||(menu_number == 11)||(menu_number == 12)||(menu_number == 14)||(menu_number == 15)||(menu_number == 16)||(menu_number == 17)||(menu_number == 18)){
+						else if((menu_number == 0)||(menu_number == 1)||(menu_number == 2)||(menu_number == 8)||(menu_number == 9)||(menu_number == 10)||(menu_number == 11)||(menu_number == 12)||(menu_number == 13)||(menu_number == 14)||(menu_number == 15)||(menu_number == 16)||(menu_number == 17)||(menu_number == 18)){
 
 
 							if(ScrollingObjects[14].transform.localPosition.y >= 0){
@@ -728,10 +730,10 @@ public partial class Main_Controller: MonoBehaviour{
 									//There are 2 scrolling objects in this menu... Select which is to be scrolled.
 									for(list = 0; list < ScrollingObjects.Length; list ++){
 										if((Application.platform == RuntimePlatform.OSXEditor)||(Application.platform == RuntimePlatform.OSXPlayer)||(Application.platform == RuntimePlatform.OSXWebPlayer)||(Application.platform == RuntimePlatform.WindowsEditor)||(Application.platform == RuntimePlatform.WindowsPlayer)||(Application.platform == RuntimePlatform.WindowsWebPlayer)){
-											ScrollingObjects[list].transform.localPosition = LastScrollingObjectPosition + new Vector3(ScrollingObjects[list].transform.localPosition.x, Drag_Detector.Delta_Mouse_Position.y, ScrollingObjects[list].transform.position.z)* DragSpeedMultiplier[0];
+											ScrollingObjects[list].transform.localPosition = LastScrollingObjectPosition + new Vector3(0, Drag_Detector.Delta_Mouse_Position.y, 0)* DragSpeedMultiplier[0];
 										}
 										else if((Application.platform == RuntimePlatform.Android)||(Application.platform == RuntimePlatform.IPhonePlayer)){
-											ScrollingObjects[list].transform.localPosition = LastScrollingObjectPosition +new Vector3(ScrollingObjects[list].transform.localPosition.x, Drag_Detector.Delta_Mouse_Position.y, ScrollingObjects[list].transform.position.z)* DragSpeedMultiplier[1];
+											ScrollingObjects[list].transform.localPosition = LastScrollingObjectPosition +new Vector3(0, Drag_Detector.Delta_Mouse_Position.y, 0)* DragSpeedMultiplier[1];
 										}
 									} //There are 2 scrolling objects in this menu... Select which is to be scrolled.
 								

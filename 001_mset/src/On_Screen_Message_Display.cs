@@ -84,6 +84,7 @@ public class On_Screen_Message_Display : MonoBehaviour
 	/// </summary>
 	public void AddMessage(string text)
 	{
+		DateTime now = DateTime.Now;
 		if (messages.Length > 0) // if any previous messages in array
 		{
 			backup_messages = new string[messages.Length];
@@ -112,7 +113,7 @@ public class On_Screen_Message_Display : MonoBehaviour
 			}
 			
 			// Prefix is Year-Month-Day_Hour:Minute:Second, with no zero padding.
-			messages[messages.Length-1] = DateTime.Now.Year + "-" + DateTime.Now.Month + "-" + DateTime.Now.Day + "_" + DateTime.Now.Hour+ ":" + DateTime.Now.Minute + ":" + DateTime.Now.Second + "s | " + text;
+			messages[messages.Length-1] = now.Year + "-" + now.Month + "-" + now.Day + "_" + now.Hour+ ":" + now.Minute + ":" + now.Second + "s | " + text;
 				// set the current array object to be the final one
 		  	message_timer[messages.Length-1] = message_timeout_period;
 		}
@@ -122,7 +123,7 @@ public class On_Screen_Message_Display : MonoBehaviour
 			messages = new string[messages.Length + 1];
 			message_timer = new float[message_timer.Length + 1];
 
-			messages[messages.Length-1] = DateTime.Now.Year + "-" + DateTime.Now.Month + "-" + DateTime.Now.Day + "_" + DateTime.Now.Hour+ ":" + DateTime.Now.Minute + ":" + DateTime.Now.Second + "s | " + text;
+			messages[messages.Length-1] = now.Year + "-" + now.Month + "-" + now.Day + "_" + now.Hour+ ":" + now.Minute + ":" + now.Second + "s | " + text;
 		  	message_timer[messages.Length-1] = message_timeout_period;	
 		}
 	}

@@ -183,9 +183,8 @@ public class Orbit_Camera_Controller : MonoBehaviour
 			}
 		}
 		
-		// Only the horizontal axis and touch count are checked, so holding just a vertical key
-		// sets ManualOverride and clears it again in the same frame.
-		if (Input.GetAxis("Horizontal") > -0.1 && Input.GetAxis("Horizontal") < 0.1 && Input.touchCount == 0) 
+		// ManualOverride ends once no arrow key is held and no finger touches the screen.
+		if (Input.GetAxis("Horizontal") > -0.1 && Input.GetAxis("Horizontal") < 0.1 && Input.GetAxis("Vertical") > -0.1 && Input.GetAxis("Vertical") < 0.1 && Input.touchCount == 0) 
 		{
 			ManualOverride = false;
 		}

@@ -27,6 +27,7 @@ public class RaycastDetectHitObject : MonoBehaviour
 		{
 			if (Input.GetButtonDown ("Fire1")) 
 			{	
+				ObjectID = 0;
 				ray = MainCamera.ScreenPointToRay (Input.mousePosition);
 				if (Physics.Raycast (ray, out hit, 1000000)) 
 				{
@@ -35,7 +36,7 @@ public class RaycastDetectHitObject : MonoBehaviour
                         hit.collider.gameObject.SendMessage("TouchBegan", SendMessageOptions.DontRequireReceiver);
 
                         // Stored on press so the release can tell whether it ended over the same
-                        // object; it is reset to 0 after every release over a Clicker.
+                        // object; it is reset to 0 on every press and every release over a Clicker.
                         ObjectID = hit.collider.gameObject.GetInstanceID();
 						print("ObjectID = " + hit.collider.gameObject.GetInstanceID());
 					}
@@ -66,8 +67,8 @@ public class RaycastDetectHitObject : MonoBehaviour
 				}
 			}	
 			
-			// Press and release are matched only by instance ID. If the release lands on no
-			// Clicker, ObjectID keeps its value until a later release over one.
+			// Press and release are matched only by instance ID. A press that hits no Clicker
+			// leaves ObjectID at 0, so no release counts as on the same object.
 			if (Input.GetButtonUp ("Fire1")) 
 			{
 				ray = MainCamera.ScreenPointToRay(Input.mousePosition);
@@ -92,6 +93,7 @@ public class RaycastDetectHitObject : MonoBehaviour
 					else if(hit.collider.gameObject.tag == "RenderTexture")
 					{
 						print("raycast hits a RenderTexture");
+						hit.collider.gameObject.SendMessage("TouchEnd", SendMessageOptions.DontRequireReceiver);
 						ray = secondCamera.ViewportPointToRay(new Vector3(hit.textureCoord.x, hit.textureCoord.y, 0f));
 						if (Physics.Raycast (ray, out hit, 1000000)) 
 						{
@@ -122,6 +124,7 @@ public class RaycastDetectHitObject : MonoBehaviour
 			// Only the first touch is examined, so taps by other fingers are ignored.
 			if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began) 
 			{
+				ObjectID = 0;
 				ray = MainCamera.ScreenPointToRay(Input.GetTouch(0).position);
 				if (Physics.Raycast (ray, out hit, 1000000)) 
 				{

@@ -36,7 +36,7 @@ public class Toggle_Lerp_Transform : MonoBehaviour
 		{
 			if (Current_Point.eulerAngles != Target_Points[Cycle].eulerAngles) // rot's are different
 			{
-				transform.eulerAngles = Vector3.Lerp(Current_Point.eulerAngles, Target_Points[Cycle].eulerAngles, Lerp_Speed);
+				transform.rotation = Quaternion.Lerp(Current_Point.rotation, Target_Points[Cycle].rotation, Lerp_Speed);
 			}
 		}
 		

@@ -78,8 +78,11 @@ public class WordWrap : MonoBehaviour
 			{
 				print("within the width limit");
 				
-				Final_String += " ";
-				print("add space");
+				if (Line_Word_Count > 0)
+				{
+					Final_String += " ";
+					print("add space");
+				}
 				
 				Final_String += split_text[list];
 				print("add word");

@@ -8,9 +8,9 @@ public class testcollide : MonoBehaviour
 	public String FunctionName;
 	public String objectname;
 
-	public void OnTriggerStay ()
+	public void OnTriggerEnter ()
 	{
-		print("OnTriggerStay");
+		print("OnTriggerEnter");
 		// With no name set, no message is sent.
 		if (objectname != String.Empty)
 		mainCont.SendMessage(FunctionName, "entered "+objectname); // called when app enters room/object

@@ -81,6 +81,16 @@ namespace UnityEngine
 		public static bool operator ==(Quaternion a, Quaternion b) => Dot(a, b) > 0.999999f;
 		public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
 
+		/// <summary>Blends from a to b by t (0..1) the shorter way round, normalised.</summary>
+		public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
+		{
+			t = Mathf.Clamp01(t);
+			float sign = Dot(a, b) < 0 ? -1 : 1;
+			Quaternion q = new Quaternion(a.x + (sign * b.x - a.x) * t, a.y + (sign * b.y - a.y) * t, a.z + (sign * b.z - a.z) * t, a.w + (sign * b.w - a.w) * t);
+			float n = (float)Math.Sqrt(Dot(q, q));
+			return new Quaternion(q.x / n, q.y / n, q.z / n, q.w / n);
+		}
+
 		public static Quaternion Inverse(Quaternion q)
 		{
 			float n = Dot(q, q);
