@@ -20,8 +20,7 @@ public class Engine_Tests
 	/// <summary>One curve column of an engine from the shipped data, as the graph should plot it.</summary>
 	static List<Vector2> Expected_Curve(string engine, string column, float max, float min = 0)
 	{
-		SqliteConnection db = new SqliteConnection("URI=file:" + Path.Combine(App_Scene.Find_Repository(), "Assets/StreamingAssets/local.db"));
-		db.Open();
+		SqliteConnection db = Local_DB();
 		SqliteCommand command = db.CreateCommand();
 		command.CommandText = "SELECT RPM, " + column + " FROM Engine_Curves WHERE ENGINE_NUMBER = '" + engine + "'";
 		SqliteDataReader reader = command.ExecuteReader();
@@ -31,10 +30,17 @@ public class Engine_Tests
 		return points;
 	}
 
-	static void Local_SQL(string sql)
+	/// <summary>The shipped local database, opened.</summary>
+	static SqliteConnection Local_DB()
 	{
 		SqliteConnection db = new SqliteConnection("URI=file:" + Path.Combine(App_Scene.Find_Repository(), "Assets/StreamingAssets/local.db"));
 		db.Open();
+		return db;
+	}
+
+	static void Local_SQL(string sql)
+	{
+		SqliteConnection db = Local_DB();
 		SqliteCommand command = db.CreateCommand();
 		command.CommandText = sql;
 		command.ExecuteReader().Close();
